@@ -1,0 +1,366 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace CalviMex
+{
+	/// <summary>
+	/// Description of FormAddCollection.
+	/// </summary>
+	public partial class FormAddCollection : DorsaVia.GForm
+	{
+		public  bool IsAdd;
+		/// <summary>
+		/// Hold the caption and address passed to the constructor; they are copied into the text
+		/// boxes on Load, not in the constructor.
+		/// </summary>
+		string old_Caption="";
+		string old_Address="";
+		string beforeLabelText = "";
+		/// <summary>
+		/// 用于存储修改列表
+		/// </summary>
+		public DataTable mModifyTable = new DataTable();
+		Timer timer = new Timer();
+		/// <summary>
+		/// 构造
+		/// </summary>
+		/// <param name="isAdd">True：添加   False：编辑</param>
+		/// <param name="caption">标题</param>
+		/// <param name="address">地址</param>
+		public FormAddCollection(bool isAdd, string caption, string address)
+		{
+			//
+			// The InitializeComponent() call is required for Windows Forms designer support.
+			//
+			InitializeComponent();
+			
+			// The timer stays stopped until an empty label is rejected; its tick then restores the
+			// old folder name 300 ms later, after the label edit has ended.
+			timer.Interval = 300;
+			timer.Enabled=false;
+			timer.Stop();
+			timer.Tick +=new EventHandler(timer_Tick);
+				
+			IsAdd=isAdd;
+			if (IsAdd) this.Text = "添加到收藏夹"; else this.Text="编辑收藏夹网页";
+			old_Caption = caption;
+			old_Address = address;
+		}
+		
+		/// <summary>
+		/// Cancel
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		void BtnCancelClick(object sender, EventArgs e)
+		{
+			this.DialogResult = DialogResult.No;
+            base.Close();
+		}
+		/// <summary>
+		/// Load
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		void FormAddCollectionLoad(object sender, EventArgs e)
+		{
+			pictureBox1.Image = global::CalviMex.Properties.Resources.Logo.ToBitmap();
+			//加载
+			txtCaption.Text = old_Caption;
+			this.txtAddress.Text = old_Address;
+
+			treeView1.LabelEdit = true;
+
+			treeView1.Nodes[0].ContextMenuStrip=this.contextMenuStrip1;
+			// The root node's Tag is the root id, so every child query and new folder can read its
+			// parent id from node.Tag.
+			treeView1.Nodes[0].Tag=SysData.CollectionRootId;
+			// The change table holds one row per folder; EditState stays empty for untouched
+			// folders, and BtnSureClick writes nothing for those rows.
+			DataColumn Column5 = new DataColumn("OldFolder");
+			DataColumn Column6 = new DataColumn("NewFolder");
+			DataColumn Column7 = new DataColumn("EditState");
+			DataColumn Column8 = new DataColumn("CurrentFolder");
+			DataColumn Column9 = new DataColumn("ParentId");
+			DataColumn Column10 = new DataColumn("ID");
+			mModifyTable.Columns.Add(Column5);
+			mModifyTable.Columns.Add(Column6);
+			mModifyTable.Columns.Add(Column7);
+			mModifyTable.Columns.Add(Column8);
+			mModifyTable.Columns.Add(Column9);
+			mModifyTable.Columns.Add(Column10);
+			
+			// The folder tree and the change table are both filled from one recursive walk.
+			LoadNode(SysData.CollectionRootId, treeView1.Nodes[0]);
+			
+			this.treeView1.ExpandAll();
+			
+			// These handlers are attached after the tree is built, so filling the tree raises no
+			// label-edit events.
+			treeView1.BeforeLabelEdit+=new NodeLabelEditEventHandler(treeView1_BeforeLabelEdit);
+			treeView1.AfterLabelEdit +=new NodeLabelEditEventHandler(treeView1_AfterLabelEdit);
+			treeView1.KeyDown +=new KeyEventHandler(treeView1_KeyDown);
+			treeView1.NodeMouseClick+=new TreeNodeMouseClickEventHandler(treeView1_NodeMouseClick);
+
+		}
+
+        void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            // A node with no children is queried again on each click. Every row found is added to
+            // both the tree and the change table, so a folder can appear in them twice.
+            if (e.Node.Nodes.Count == 0)
+            {
+                LoadNode(e.Node.Tag.ToString(), e.Node);
+            }
+            if (e.Button == MouseButtons.Left)
+            {
+                if (e.Node.IsExpanded == true)
+                {
+                    e.Node.Collapse();
+                }
+                else
+                {
+                    e.Node.Expand();
+                }
+            }
+        }
+        /// <summary>
+        /// 加载节点
+        /// </summary>
+        void LoadNode(string ParentId, TreeNode pNode)
+        {
+            // The parent id is placed inside the filter without escaping, so an id containing a
+            // quote changes the filter.
+            DataTable collectionTable = SysData.Collection.GetTable("IsFolder=1  and ParentId='" + ParentId + "' ", "");
+            foreach (DataRow dr in collectionTable.Rows)
+            {
+                string Caption = dr["FolderName"].ToString();
+                string ID = dr["ID"].ToString();
+
+                TreeNode tNode = new TreeNode(Caption);
+                tNode.Tag = ID;
+                // Children are loaded before the node is added, so the whole subtree is built
+                // depth-first.
+                LoadNode(ID, tNode);
+                tNode.ContextMenuStrip = this.contextMenuStrip1;
+                pNode.Nodes.Add(tNode);
+                       DataRow dr2 = mModifyTable.NewRow();
+                                          dr2["OldFolder"] = Caption;
+                                          dr2["ParentId"]  = ParentId;
+                                          dr2["ID"] = ID;
+                                          mModifyTable.Rows.Add(dr2);
+            }
+        }
+		/// <summary>
+		/// F2 Edit
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		void treeView1_KeyDown(object sender, KeyEventArgs e)
+		{
+          
+			if (e.KeyCode == Keys.F2)
+			{
+				treeView1.SelectedNode.BeginEdit();
+			}
+		}
+		
+		/// <summary>
+		/// 确定
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		void BtnSureClick(object sender, EventArgs e)
+		{
+			//去执行收藏夹文件夹的修改操作...
+			foreach (DataRow dr in mModifyTable.Rows){
+				string SqlID=dr["ID"].ToString();
+				// Folder changes are applied first, so a folder created in this session exists
+				// before a bookmark is saved into it.
+				if (dr["EditState"].ToString().Contains("Create")){
+					SysData.Collection.Insert(SqlID,true,"","",dr["OldFolder"].ToString(),dr["ParentId"].ToString());
+				}else if (dr["EditState"].ToString().Contains("Del")){
+					SysData.Collection.DeleteItem(SqlID);
+				}else if (dr["EditState"].ToString().Contains("Rename")){
+					SysData.Collection.UpdateItem(SqlID,dr["NewFolder"].ToString());
+				}
+			}
+			// The address is matched only within the chosen folder, so the same address in another
+			// folder counts as a new bookmark.
+			if(txtCaption.Text!=""&&txtAddress.Text!="")
+			{
+				TreeNode selectedNode = this.treeView1.SelectedNode ?? this.treeView1.Nodes[0];
+				string ParentId1=selectedNode.Tag.ToString();
+				DataTable dTble = SysData.Collection.GetTable("Address='" + this.txtAddress.Text.Replace("'", "''") + "' and ParentId='" + ParentId1 + "'", "");
+				if (dTble.Rows.Count > 0)
+				{
+					if (MessageBox.Show("此页面收藏已经存在!" + "\n\n" + "名称：" + this.txtCaption.Text + "\n" + "地址：" + this.txtAddress.Text + "\n\n" + "是否要替换？", "确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					{
+						return;
+					}
+					else
+					{
+						// When a duplicate is replaced, only its caption is updated and the row
+						// keeps its existing ID.
+						IsAdd = false;
+					}
+				}
+				else
+				{
+					IsAdd = true;
+				}
+
+				if (IsAdd)
+				{
+					SysData.Collection.WriteItem(false, this.txtCaption.Text, this.txtAddress.Text, "", ParentId1);
+				}
+				else
+				{
+					SysData.Collection.UpdateItem(dTble.Rows[0]["ID"].ToString(), this.txtCaption.Text);
+				}
+				this.DialogResult = DialogResult.OK;
+				dTble.Dispose();
+                base.Close();
+			}
+			else
+			{
+				MessageBox.Show("请将[标题]及[地址]栏输入完整!");
+				// The dialog stays open after this message because Close is not called.
+				this.DialogResult = DialogResult.No;
+			}
+		}
+		/// <summary>
+		/// Create New Folder
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		void BtnCreateClick(object sender, EventArgs e)
+		{
+			if (this.treeView1.SelectedNode==null) this.treeView1.SelectedNode=this.treeView1.Nodes[0];
+			this.treeView1.SelectedNode.ImageIndex=1;
+			this.treeView1.SelectedNode.SelectedImageIndex=1;
+			// The default name is today's date, for example "2024-5-7". If three sibling names
+			// already contain it, the new name becomes "2024-5-7(3)".
+			string NewDate = DateTime.Today.Year + "-" + DateTime.Today.Month + "-" + DateTime.Today.Day;
+			int RL = 0;
+			foreach (TreeNode tn in this.treeView1.SelectedNode.Nodes)
+			{
+				if (tn.Text.Contains(NewDate)){
+					RL += 1;
+				}
+			}
+			if (RL != 0) NewDate = NewDate + "(" + RL + ")";
+			TreeNode tn1 = new TreeNode(NewDate);
+			// The new id is given before saving so that a subfolder created under this one in the
+			// same session can use it as ParentId.
+			tn1.Tag = SysData.GetStringGuid();
+			tn1.ContextMenuStrip = this.contextMenuStrip1;
+			DataRow dr1 = mModifyTable.NewRow();
+			dr1["ID"] = tn1.Tag.ToString();
+			dr1["OldFolder"] = NewDate;
+			dr1["ParentID"] = this.treeView1.SelectedNode.Tag;
+			dr1["EditState"] = "Create";
+			mModifyTable.Rows.Add(dr1);
+			this.treeView1.SelectedNode.Nodes.Add(tn1);
+			this.treeView1.SelectedNode.ExpandAll();
+			// Editing starts right away, and a rename is written into OldFolder of this Create
+			// row.
+			tn1.BeginEdit();
+		}
+		void ClearMenuItem_Click(object sender, EventArgs e)
+		{
+			this.btnCreate.PerformClick();
+		}
+		void RenameMenuItem_Click(object sender, EventArgs e)
+		{
+			if (this.treeView1.SelectedNode.Text == "收藏夹") { MessageBox.Show("不能重命名[收藏夹]根目录!"); return; }
+			this.treeView1.SelectedNode.BeginEdit();
+
+		}
+		void DelMenuItem_Click(object sender, EventArgs e)
+		{
+			if (this.treeView1.SelectedNode.Text == "收藏夹") { MessageBox.Show("不能删除[收藏夹]根目录!"); return; }
+			if (MessageBox.Show("您选中的项将被删除，是否确定？", "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+			{
+				foreach (DataRow dr in this.mModifyTable.Rows)
+				{
+					// Rows are matched by folder name rather than ID, so when names repeat, only
+					// the first match is changed.
+					if (dr["OldFolder"].ToString() == this.treeView1.SelectedNode.Text)
+					{
+						if (dr["EditState"].ToString() == "Create")
+						{
+							// Removing the row and then breaking keeps the foreach from going on
+							// over a changed collection. A folder never saved needs no delete, so
+							// its row is dropped.
+							this.mModifyTable.Rows.Remove(dr);
+						}
+						else
+						{
+							dr["EditState"] = "Del";
+						}
+						break;
+					}
+				}
+				this.treeView1.Nodes.Remove(this.treeView1.SelectedNode);
+			}
+		}
+		
+		///<summary>
+		///树形菜单-before
+		///</summary>
+		void treeView1_BeforeLabelEdit(object sender, NodeLabelEditEventArgs e)
+		{
+			this.beforeLabelText = e.Node.Text;
+		}
+
+		///<summary>
+		///树形菜单-after
+		///</summary>
+		void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+		{
+			//此处主要操作：重名，null
+			if (e.Label == null){
+				return;	
+			}
+			// An empty beforeLabelText means this edit was already handled, or it was reset by the
+			// timer.
+			if (string.IsNullOrEmpty(this.beforeLabelText)) return;
+			if (e.Label.Trim() == ""){
+				MessageBox.Show("收藏夹分类文件夹名字不能为空！");
+				this.timer.Enabled = true;
+				timer.Start();
+				return;
+			}
+			if (e.Label.Trim()== this.beforeLabelText.Trim()){
+				return;
+			}
+			foreach (DataRow dr in mModifyTable.Rows){
+				// Matching on CurrentFolder as well lets a folder that was already renamed be
+				// renamed again.
+				if (dr["OldFolder"].ToString() == this.beforeLabelText.Trim() || dr["CurrentFolder"].ToString() == beforeLabelText.Trim()){
+					if (dr["EditState"].ToString() == "Create"){
+						dr["OldFolder"] = e.Label.Trim();
+					}else{
+						dr["EditState"] = "Rename";
+						dr["NewFolder"] = e.Label.Trim();
+						dr["CurrentFolder"] = e.Label.Trim();
+					}
+					this.beforeLabelText = "";
+					break;
+				}
+			}
+		}
+		void timer_Tick(object sender, EventArgs e)
+		{
+			timer.Enabled = false;
+			timer.Stop();
+			// This runs after the edit has ended, so the new text is not overwritten by the
+			// canceled edit.
+			this.treeView1.SelectedNode.Text=beforeLabelText;
+			this.beforeLabelText="";
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace CalviMex
+{
+    /// <summary>
+    /// Subject
+    /// </summary>
+    public interface ICollectionSubject
+    {
+        void RegisterInterest(ICollectionObserver obs);
+    }
+
+}
