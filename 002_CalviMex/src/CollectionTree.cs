@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ZLData;
 using System.Windows.Forms;
 using DorsaVia;
 using CalviMex.Properties;

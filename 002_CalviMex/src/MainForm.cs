@@ -54,7 +54,7 @@ namespace CalviMex
 			// The data folder is the executable's folder plus "Data\". For example, C:\Apps\zl.exe
 			// gives C:\Apps\Data\. It is set before SysData.CheckDirectory and before any table
 			// access in Load.
-			SysData.DataDirectory = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\Data\\";
+			SysData.DataDirectory = Application.StartupPath + "\\Data\\";
 			SysData.CheckDirectory();
 			InitializeComponent();
 			// These calls run after InitializeComponent because they overwrite designer values
@@ -1571,58 +1571,69 @@ namespace CalviMex
 			switch(msgType)
 			{
 				#region case MsgType.RefreshPageLabel:				//刷新扩展类
+				case MsgType.Message_TitleChanged:
 				case MsgType.RefreshPageLabel:				//刷新扩展类
 					_msgProc.RefreshPageLabel(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.SetPageLabelIcon:				//设置页面标签页图标
+				case MsgType.Message_Navigated:
 				case MsgType.SetPageLabelIcon:				//设置页面标签页图标
 					_msgProc.SetPageLabelIcon(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.RefreshNavigate:				//刷新导航栏
+				case MsgType.Message_Navigate:
 				case MsgType.RefreshNavigate:				//刷新导航栏
 					_msgProc.RefreshNavigate(subhandle, tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.ShowProgress:					//显示状态栏进度
+				case MsgType.Message_Busied:
 				case MsgType.ShowProgress:					//显示状态栏进度
 					_msgProc.SetShowProgress(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.ProgressChanged:				//状态栏进度改变
+				case MsgType.Message_PercentChanged:
 				case MsgType.ProgressChanged:				//状态栏进度改变
 					_msgProc.ProgressChanged(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.SetStatusBar:					//状态栏文本改变
+				case MsgType.Message_StateStringChanged:
 				case MsgType.SetStatusBar:					//状态栏文本改变
 					_msgProc.SetStatusBar(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.SubHandle:						//关闭标签页：向界面发消息销毁子进程
+				case MsgType.Message_Form:
 				case MsgType.SubHandle:						//关闭标签页：向界面发消息销毁子进程
 					_msgProc.SetSubHandle(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.AddWebBrowser:					//打开指定URL
+				case MsgType.Message_OpenWindow:
 				case MsgType.AddWebBrowser:					//打开指定URL
 					_msgProc.AddWebBrowser(tabIndex, txt[2]);
 					break;
 				#endregion
 				#region case MsgType.FullScreen:					//全屏显示
+				case MsgType.Message_FullScreen:
 				case MsgType.FullScreen:					//全屏显示
 					// Toggles full screen, the same as F11.
 					this.menuFullScreen_Click(null, EventArgs.Empty);
 					break;
 				#endregion
 				#region case MsgType.ScriptError:					//向界面发消息显示错误报告
+				case MsgType.Message_ScriptError:
 				case MsgType.ScriptError:					//向界面发消息显示错误报告
 					// Script errors ignore the tab index.
 					_msgProc.ScriptErrorManager(txt[2]);	
 					break;
 				#endregion
 				#region case MsgType.DownLoad:						//消息处理：下载管理
+				case MsgType.Message_EndDownloadFile:
 				case MsgType.DownLoad:						//消息处理：下载管理
 					_msgProc.DownLoad(tabIndex, txt[2]);
 					break;

@@ -11,10 +11,6 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Xml;
 using GalmeRia;
-using DorsaVia.Layer;
-using DorsaVia.Media;
-using DorsaVia.PrintTool;
-using ZLData;
 //主菜单类
 namespace CalviMex
 {

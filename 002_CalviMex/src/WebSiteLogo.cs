@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
 using System.Data;
-using ZLData;
 
 namespace CalviMex
 {

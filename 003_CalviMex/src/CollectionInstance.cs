@@ -197,6 +197,8 @@ namespace CalviMex
             if (savefiledialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 DataTable dt = GetTable("", "");
+                // WriteXml with a schema needs a table name; ImportForFile reads it back by this one.
+                dt.TableName = "CollectionTable";
                 // Writes the schema along with the rows, so ImportCollectionData can read the file
                 // back with the same column types.
                 dt.WriteXml(savefiledialog.FileName, System.Data.XmlWriteMode.WriteSchema);

@@ -6,8 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using ZLData;
-using ZLData.Business;
 using GalmeRia;
 using endl = System.Environment;
 using System.IO;
@@ -202,11 +200,11 @@ namespace zenrilia
                         }
                         else
                         {
-                            // The payload is "name@End@url@End@url@End@", with the URL sent twice.
+                            // The payload is "name@End@url@End@folder@End@".
                             StringBuilder urlsModel = new StringBuilder();
                             urlsModel.Append(f.txtFileName.Text + "@End@");
                             urlsModel.Append(f.txtUrl.Text + "@End@");
-                            urlsModel.Append(f.txtUrl.Text + "@End@");
+                            urlsModel.Append(f.ccbDownloadPath.Text + "@End@");
                             SendMsg(urlsModel.ToString(), MsgType.Message_EndDownloadFile);
                         }
                     }
@@ -440,25 +438,36 @@ namespace zenrilia
             string mtp = msgs[1];
             // The type name is matched ignoring case. An unknown name makes Enum.Parse throw.
             MsgType msgt = (MsgType)Enum.Parse(typeof(MsgType), mtp, true);
+            // DoCommand and NavigateCmd carry their verb, Refresh or Stop, in the payload.
+            if (msgt == MsgType.DoCommand || msgt == MsgType.NavigateCmd) msgt = msgs[2] == "Stop" ? MsgType.Message_Stop : MsgType.Message_Refresh;
 
             switch (msgt)
             {
+                case MsgType.Navigate:
+                case MsgType.GoUrl:
+                case MsgType.OpenUrl:
                 case MsgType.Message_Navi:
                     this.StartNavigate(msgs[2]);
                     break;
+                case MsgType.GoBackCmd:
                 case MsgType.Message_Back:
                     this._gbrowser.GoBack();
                     break;
+                case MsgType.GoForwardCmd:
                 case MsgType.Message_Fro:
                     this._gbrowser.GoForward();
                     break;
+                case MsgType.RefreshCmd:
+                case MsgType.MSG_EXE_REFRESH:
                 case MsgType.Message_Refresh:
                     this._gbrowser.Refresh();
                     break;
+                case MsgType.MSG_EXE_STOP:
                 case MsgType.Message_Stop:
                     _gbrowser.Stop();
                     break;
 
+                case MsgType.PageZoom:
                 case MsgType.Message_Percent:
                     int Percent = 100;
                     try
@@ -472,50 +481,62 @@ namespace zenrilia
                     // set back to the ZoomPer value.
                     ZoomClass.ChangeWebBrowserPercent(_gbrowser, Percent);
                     break;
+                case MsgType.SingleMode:
                 case MsgType.Message_ModeChanged:
                     // bool.Parse accepts only "True" or "False" (ignoring case) and throws on
                     // anything else.
                     IsSingleMode = bool.Parse(msgs[2]);
                     break;
+                case MsgType.PrivateMode:
                 case MsgType.Message_PrivateModeChanged:
                     IsPrivateMode = bool.Parse(msgs[2]);
                     break;
+                case MsgType.Save:
                 case MsgType.Message_SaveAs:
                     this._gbrowser.ShowSaveAsDialog();
                     break;
+                case MsgType.Property:
                 case MsgType.Message_PageProperty:
                     this._gbrowser.ShowPropertiesDialog();
                     break;
+                case MsgType.Print:
                 case MsgType.Message_Print:
                     this._gbrowser.ShowPrintDialog();
                     break;
+                case MsgType.PrintPreview:
                 case MsgType.Message_PrintPreview:
                     this._gbrowser.ShowPrintPreviewDialog();
                     break;
+                case MsgType.PageSetup:
                 case MsgType.Message_PageSetup:
                     this._gbrowser.ShowPageSetupDialog();
                     break;
+                case MsgType.OffLine:
                 case MsgType.Message_ToOfflineReading:
                     // The cast uses "as", so NativeWebBrowser is null when the ActiveX instance is
                     // not an SHDocVw.WebBrowser.
                     SHDocVw.WebBrowser NativeWebBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
                     NativeWebBrowser.Offline = true;
                     break;
+                case MsgType.Cut:
                 case MsgType.Message_Cut:
                     SHDocVw.WebBrowser cutBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
                     object o1 = null; object o2 = null;
                     cutBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_CUT, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref o1, ref o2);
                     break;
+                case MsgType.Copy:
                 case MsgType.Message_Copy:
                     SHDocVw.WebBrowser copyBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
                     object c1 = null; object c2 = null;
                     copyBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_COPY, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref c1, ref c2);
                     break;
+                case MsgType.Paste:
                 case MsgType.Message_Paste:
                     SHDocVw.WebBrowser pasteBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
                     object e1 = null; object e2 = null;
                     pasteBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_PASTE, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref e1, ref e2);
                     break;
+                case MsgType.SelectAll:
                 case MsgType.Message_SelectAll:
                     this._gbrowser.Document.Body.Focus();
                     this._gbrowser.Document.ExecCommand("SelectAll", false, null);
@@ -525,6 +546,7 @@ namespace zenrilia
                     selectAllBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_SELECTALL, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref f1, ref f2);
 
                     break;
+                case MsgType.Find:
                 case MsgType.Message_Find:
                     SHDocVw.WebBrowser findBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
                     object g1 = null;
@@ -532,6 +554,7 @@ namespace zenrilia
                     findBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_FIND, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref g1, ref g2);
 
                     break;
+                case MsgType.ShowCode:
                 case MsgType.Message_ShowSource:
                     System.Text.Encoding encoding = System.Text.Encoding.GetEncoding(_gbrowser.Document.Encoding);
                     System.IO.StreamReader streamReader = new System.IO.StreamReader(_gbrowser.DocumentStream, encoding);

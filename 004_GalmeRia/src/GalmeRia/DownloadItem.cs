@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CalviMex.SysData;
+using static CalviMex.SysData;
 using System.Threading;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
-using ZLData;
-using CalviMex.SysData;
+using static CalviMex.SysData;
 
 namespace GalmeRia
 {
@@ -120,6 +119,12 @@ namespace GalmeRia
         public static DownloadItem Add(string fileName, string downloadUrl, string folderPath, string downloadFileSize, int downloadState, bool isOver, long downloadBytes, long downloadTotalBytes)
         {
             DownloadItem downloader = new DownloadItem(fileName, downloadUrl, folderPath, downloadFileSize, downloadState, isOver,downloadBytes,downloadTotalBytes);
+            // A new download (state 1) gets its row here, so UpdateItem and RefreshMainForm find
+            // it; rows resumed from the table (state 0) have one already.
+            if (downloadState == 1)
+            {
+                CalviMex.SysData.Download.WriteItem(fileName, downloadUrl, folderPath);
+            }
             // Downloading starts before the item is returned to the caller.
             downloader.DownLoad();
             return downloader;
