@@ -57,6 +57,7 @@ namespace zenrilia
             // The 2x2 size at 3000,3000 keeps this helper window off-screen.
             this.Width = 2;
             this.Height = 2;
+            this.StartPosition = FormStartPosition.Manual;
             this.Location = new Point(3000, 3000);
         }
 
