@@ -14,7 +14,7 @@ namespace DorsaVia
         {
             try
             {
-                string filePath = Application.StartupPath + "\\ErrorLog.txt";
+                string filePath = Path.Combine(Application.StartupPath, "ErrorLog.txt");
                 File.AppendAllText(filePath, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + Environment.NewLine);
             }
             catch

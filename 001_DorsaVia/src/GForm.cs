@@ -28,6 +28,8 @@ namespace DorsaVia
         private Size _minimizeBoxSize = new Size(28, 18);
         private bool _isFullScreen;
         private FormWindowState _windowStateBeforeFullScreen;
+        private bool _maximized;
+        private Rectangle _restoreBounds;
         private GFormColorList _colorList = new GFormColorList();
         private bool _active;
 
@@ -227,6 +229,37 @@ namespace DorsaVia
         }
 
         /// <summary>
+        /// 窗体状态。窗体显示后，最大化和还原由窗体自己把边界设为 MaximizedBounds 或还原前的边界，
+        /// 不靠窗口管理器（无边框窗体在 X11 下靠不住）；最小化仍交给系统。
+        /// </summary>
+        public new FormWindowState WindowState
+        {
+            get
+            {
+                return _maximized && base.WindowState != FormWindowState.Minimized ? FormWindowState.Maximized : base.WindowState;
+            }
+            set
+            {
+                if (!IsHandleCreated || value == FormWindowState.Minimized || (value == FormWindowState.Normal && _restoreBounds.IsEmpty))
+                {
+                    _maximized = value == FormWindowState.Maximized || (_maximized && value == FormWindowState.Minimized);
+                    base.WindowState = value;
+                    return;
+                }
+                if (base.WindowState == FormWindowState.Minimized)
+                {
+                    base.WindowState = FormWindowState.Normal;
+                }
+                if (value == FormWindowState.Maximized && !_maximized)
+                {
+                    _restoreBounds = Bounds;
+                }
+                _maximized = value == FormWindowState.Maximized;
+                Bounds = _maximized ? MaximizedBounds : _restoreBounds;
+            }
+        }
+
+        /// <summary>
         /// 获取或设置是否全屏显示。全屏时窗体以最大化铺满整个屏幕，不画标题栏和边框，
         /// 客户区占满窗体；退出时回到进入全屏前的窗口状态。
         /// </summary>
@@ -252,6 +285,7 @@ namespace DorsaVia
                 // maximized bounds.
                 WindowState = FormWindowState.Normal;
                 WindowState = value ? FormWindowState.Maximized : _windowStateBeforeFullScreen;
+                SetRegion();
                 PerformLayout();
                 Invalidate();
             }
@@ -645,12 +679,12 @@ namespace DorsaVia
         #region 私有方法
 
         /// <summary>
-        /// 按圆角样式设置窗体区域
+        /// 按圆角样式设置窗体区域；全屏时为矩形
         /// </summary>
         private void SetRegion()
         {
             Region old = Region;
-            if (_roundStyle == RoundStyle.None)
+            if (_roundStyle == RoundStyle.None || _isFullScreen)
             {
                 Region = null;
             }

@@ -17,7 +17,7 @@ namespace CalviMex
         /// A pixel is transparent when its alpha is 0 or, on a form, when it has the form's
         /// TransparencyKey colour (the dialogs paint their outside Yellow). A form is also made
         /// borderless, so the region lines up with the picture, and gets the bitmap as its
-        /// background.
+        /// background and size.
         /// </summary>
         public static void CreateControlRegion(Control control, Bitmap bitmap)
         {
@@ -49,6 +49,8 @@ namespace CalviMex
             {
                 form.FormBorderStyle = FormBorderStyle.None;
                 form.BackgroundImage = bitmap;
+                // Font scaling in InitializeComponent may have grown the form past its picture.
+                form.Size = bitmap.Size;
             }
             control.Region = region;
         }

@@ -46,7 +46,7 @@ namespace CalviMex
         public static void SetDefaultBrowser()
         {
             // The helper is looked for only in the folder of the running executable.
-            string RegFile = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\ZLReg.exe";
+            string RegFile = Application.StartupPath + "\\ZLReg.exe";
             if (File.Exists(RegFile))
             {
                 try

@@ -210,9 +210,9 @@ namespace GalmeRia
                 // state 3, and nothing is written.
                 if (!(TotalBytes > 0))
                 {
-                    _Lab.Text = "下载的文件大小为0字节,无法下载!";
-                    _pbStop.Visible = false;
-                    _pbOver.Image = CalviMex.Properties.Resources.error;
+                    SetUI(delegate { _Lab.Text = "下载的文件大小为0字节,无法下载!"; });
+                    SetUI(delegate { _pbStop.Visible = false; });
+                    SetUI(delegate { _pbOver.Image = CalviMex.Properties.Resources.error; });
                     
                     IsOver = false;
                     SysData.Download.UpdateItem(FileName, DownloadUrl, FolderPath, FileSize, IsOver, 0,0, 3);
@@ -227,7 +227,7 @@ namespace GalmeRia
                 if (_ProGressBar != null)
                 {
                     // ProgressBar takes int values, so sizes above int.MaxValue overflow here.
-                    _ProGressBar.Maximum = (int)TotalBytes;
+                    SetUI(delegate { _ProGressBar.Maximum = (int)TotalBytes; });
                 }
                 System.IO.Stream Stream = wResponse.GetResponseStream();
                 byte[] downBuffer = new byte[1024];
@@ -247,7 +247,7 @@ namespace GalmeRia
                     fStream.Write(downBuffer, 0, iByteSize);
                     if (_ProGressBar != null)
                     {
-                        _ProGressBar.Value = (int)CurrentBytes;
+                        SetUI(delegate { _ProGressBar.Value = (int)CurrentBytes; });
                     }
                     iByteSize = Stream.Read(downBuffer, 0, downBuffer.Length);
                     string gsdx = CalculateFileSize(CurrentBytes);
@@ -284,7 +284,7 @@ namespace GalmeRia
 
                             }
                         }
-                        _Lab.Text = "速度: " + Ssjd + "(" + gsdx + "/" + FileSize + ")" + " 剩余时间:" + sysfz;
+                        SetUI(delegate { _Lab.Text = "速度: " + Ssjd + "(" + gsdx + "/" + FileSize + ")" + " 剩余时间:" + sysfz; });
                         dtBefore = System.DateTime.Now;
                         OldSsjd = 0;
                     }
@@ -293,7 +293,7 @@ namespace GalmeRia
                     // so a later call can resume from it.
                     if (IsStop)
                     {
-                        _Lab.Text = "暂停下载 大小：" + FileSize + "已下载：" + gsdx;
+                        SetUI(delegate { _Lab.Text = "暂停下载 大小：" + FileSize + "已下载：" + gsdx; });
                         IsOver = false;
                         SysData.Download.UpdateItem(FileName, DownloadUrl, FolderPath, FileSize, IsOver, CurrentBytes, TotalBytes, 0);
                         wResponse.Close();
@@ -310,7 +310,7 @@ namespace GalmeRia
                 // Drops every ".own" in the path, not only the suffix. File.Move throws if the
                 // target already exists, which turns a full download into an error.
                 File.Move(tmpPath, tmpPath.Replace(".own", ""));
-                _Lab.Text = "完成 大小:" + FileSize;
+                SetUI(delegate { _Lab.Text = "完成 大小:" + FileSize; });
                 IsOver = true;
                 SysData.Download.UpdateItem(FileName,DownloadUrl, FolderPath, FileSize, IsOver,CurrentBytes,TotalBytes, 2);
                 Task.RefreshMainForm();
@@ -319,7 +319,7 @@ namespace GalmeRia
             }
             catch (Exception ex)
             {
-                _Lab.Text = "下载错误:" + ex.Message;
+                SetUI(delegate { _Lab.Text = "下载错误:" + ex.Message; });
                 IsOver = false;
                 // Failures keep CurrentBytes and the temp file, so a retry resumes from the
                 // partial data.
@@ -327,6 +327,22 @@ namespace GalmeRia
                 Task.RefreshMainForm();
                 Task.MainForm.ShowDownloadDialog(FileName, FolderPath, false, null);
                 State = 3;
+            }
+        }
+        /// <summary>
+        /// Queues a change of the row's controls, in order, to the thread that made them. The
+        /// download runs on its own thread; Win32 hands such calls to the UI thread itself, Mono
+        /// does not, and its paints then race with them. A row with no window yet is set directly.
+        /// </summary>
+        private void SetUI(MethodInvoker set)
+        {
+            if (_Lab.IsHandleCreated && _Lab.InvokeRequired)
+            {
+                _Lab.BeginInvoke(set);
+            }
+            else
+            {
+                set();
             }
         }
         /// <summary>
