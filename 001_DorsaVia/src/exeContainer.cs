@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Drawing.Design;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -83,7 +84,9 @@ namespace DorsaVia
             ProcessStartInfo info;
             if (ExeFilename.EndsWith(".exe", StringComparison.OrdinalIgnoreCase) && Type.GetType("Mono.Runtime") != null)
             {
-                info = new ProcessStartInfo("mono", "\"" + ExeFilename + "\" " + Arguments);
+                // Mono takes the program's folder from the path it is given, so the path gets this
+                // system's separator.
+                info = new ProcessStartInfo("mono", "\"" + ExeFilename.Replace('\\', Path.DirectorySeparatorChar) + "\" " + Arguments);
             }
             else
             {

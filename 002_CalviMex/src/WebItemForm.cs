@@ -20,6 +20,9 @@ namespace CalviMex
                 items[i] = new WebAddressItem(webaddrBox);
                 items[i].BackColor = Color.White;
                 items[i].Dock = DockStyle.Top;
+                // Rows are 40 px high, as WebAddressBox sizes the list by. A row scales itself
+                // to the system font in its InitializeComponent; that is undone here.
+                items[i].Scale(new SizeF(1F, 40F / items[i].Height));
                 // Up and Down move focus through the rows in this order.
                 items[i].TabIndex = i;
                 items[i].Visible = false;
