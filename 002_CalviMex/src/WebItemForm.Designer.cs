@@ -40,7 +40,6 @@ namespace CalviMex
             this.MinimizeBox = false;
             this.Name = "WebItemForm";
             this.Padding = new System.Windows.Forms.Padding(1, 1, 1, 2);
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.ResumeLayout(false);

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -23,7 +22,7 @@ namespace CalviMex
                 // Rows are 40 px high, as WebAddressBox sizes the list by. A row scales itself
                 // to the system font in its InitializeComponent; that is undone here.
                 items[i].Scale(new SizeF(1F, 40F / items[i].Height));
-                // Up and Down move focus through the rows in this order.
+                // Focus moves through the rows in ItemList order.
                 items[i].TabIndex = i;
                 items[i].Visible = false;
             }

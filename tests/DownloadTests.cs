@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using CalviMex;
+using GalmeRia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The download manager: a download added from the manager, a pause and the resume at start,
+    /// a failed download, and the file name taken from a new download's address.
+    /// </summary>
+    public class DownloadTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "h11dl_" + Guid.NewGuid().ToString("N"));
+        private readonly FakeMainForm _main = new FakeMainForm();
+        private readonly List<DownloadItem> _items = new List<DownloadItem>();
+        private readonly string _data = TestData.NewDataDirectory();
+
+        public DownloadTests()
+        {
+            Directory.CreateDirectory(_folder);
+            // MainForm registers itself as the download reporter in its Load.
+            GalmeRia.Task.MainForm = _main;
+        }
+
+        public void Dispose()
+        {
+            foreach (DownloadItem item in _items)
+            {
+                GalmeRia.Task.DownloadItemList.Remove(item);
+                item.Dispose();
+            }
+            Directory.Delete(_folder, true);
+            Directory.Delete(_data, true);
+        }
+
+        [Fact]
+        public void AddedDownloadIsSavedWholeAndRecorded()
+        {
+            byte[] body = Body(100000);
+            using (FileServer server = new FileServer(body, 0))
+            {
+                // As FormDownload.pBoxAdd_Click adds a new download.
+                Add(GalmeRia.Task.Add("a.bin", server.Root + "a.bin", _folder, "", 1, false, 0, 1024));
+                WaitFor(() => _items[0].dlClass.State >= 2);
+
+                Assert.Equal(body, File.ReadAllBytes(Path.Combine(_folder, "a.bin")));
+                Assert.False(File.Exists(Path.Combine(_folder, "a.bin.own")));
+                DataRow row = Row("a.bin");
+                Assert.Equal(2, (int)row["DownloadState"]);
+                Assert.True((bool)row["IsOver"]);
+                Assert.Equal(new[] { "a.bin|" + _folder + "|True" }, _main.Dialogs.ToArray());
+            }
+        }
+
+        [Fact]
+        public void PausedDownloadResumesAtStartFromItsPartFile()
+        {
+            byte[] body = Body(300000);
+            using (FileServer server = new FileServer(body, 20))
+            {
+                DownloadItem item = Add(GalmeRia.Task.Add("b.bin", server.Root + "b.bin", _folder, "", 1, false, 0, 1024));
+                WaitFor(() => item.dlClass.CurrentBytes > 0);
+                // As MainForm.OnClosing stops a running download; FormStopDownload waits for this.
+                item.dlClass.IsStop = true;
+                WaitFor(() => item.dlClass.State != 1);
+
+                DataRow row = Row("b.bin");
+                long done = (long)row["DownloadByte"];
+                Assert.Equal(0, (int)row["DownloadState"]);
+                Assert.InRange(done, 1, body.Length - 1);
+                Assert.Equal(done, new FileInfo(Path.Combine(_folder, "b.bin.own")).Length);
+
+                // As MainForm._timer_Tick restarts unfinished rows at start.
+                DataTable dt = SysData.Download.GetTable("DownloadState=0 and IsOver=0");
+                DataRow dr = dt.Rows[0];
+                DownloadItem resumed = Add(GalmeRia.Task.Add(dr["DownloadFileName"].ToString(), dr["DownloadAddress"].ToString(), dr["DownloadFolderPath"].ToString(), dr["DownloadFileSize"].ToString(), (int)dr["DownloadState"], (bool)dr["IsOver"], (long)dr["DownloadByte"], (long)dr["DownloadTotalByte"]));
+                WaitFor(() => resumed.dlClass.State >= 2);
+
+                Assert.Equal(new[] { 0L, done }, server.Starts.ToArray());
+                Assert.Equal(body, File.ReadAllBytes(Path.Combine(_folder, "b.bin")));
+                Assert.Equal(2, (int)Row("b.bin")["DownloadState"]);
+            }
+        }
+
+        [Theory]
+        [InlineData("missing.bin")]
+        [InlineData("empty.bin")]
+        public void FailedDownloadEndsInErrorState(string name)
+        {
+            using (FileServer server = new FileServer(Body(1000), 0))
+            {
+                DownloadItem item = Add(GalmeRia.Task.Add(name, server.Root + name, _folder, "", 1, false, 0, 1024));
+                WaitFor(() => item.dlClass.State >= 2);
+
+                Assert.Equal(3, item.dlClass.State);
+                Assert.Equal(3, (int)Row(name)["DownloadState"]);
+                Assert.Equal(new[] { name + "|" + _folder + "|False" }, _main.Dialogs.ToArray());
+            }
+        }
+
+        [Fact]
+        public void NewDownloadTakesFileNameFromAddress()
+        {
+            using (FormSetDownload form = new FormSetDownload("http://127.0.0.1/d/my%20file.zip?x=1"))
+            {
+                Assert.Equal("my file.zip", form.txtFileName.Text);
+            }
+        }
+
+        private DownloadItem Add(DownloadItem item)
+        {
+            _items.Add(item);
+            return item;
+        }
+
+        private static DataRow Row(string fileName)
+        {
+            return SysData.Download.GetTable("DownloadFileName='" + fileName + "'").Rows[0];
+        }
+
+        private static byte[] Body(int length)
+        {
+            byte[] body = new byte[length];
+            new Random(length).NextBytes(body);
+            return body;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(20);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < deadline, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Stands in for MainForm as Task.MainForm and records each download dialog.
+        /// </summary>
+        private sealed class FakeMainForm : IDownload
+        {
+            public readonly List<string> Dialogs = new List<string>();
+
+            public void ShowDownloadDialog(string fileName, string folderPath, bool isSucceed, System.Drawing.Icon icon)
+            {
+                lock (Dialogs) Dialogs.Add(fileName + "|" + folderPath + "|" + isSucceed);
+            }
+
+            public void Downloading() { }
+
+            public void DownloadComplete() { }
+
+            public void ShowDownloadPage(string Url) { }
+        }
+
+        /// <summary>
+        /// Serves /a.bin and /b.bin with the given bytes, honouring "Range: bytes=N-", in 4 KB
+        /// pieces with a delay between them; /empty.bin is empty and anything else is 404.
+        /// </summary>
+        private sealed class FileServer : IDisposable
+        {
+            private readonly HttpListener _listener = new HttpListener();
+            private readonly byte[] _body;
+            private readonly int _delay;
+            public readonly List<long> Starts = new List<long>();
+            public readonly string Root;
+
+            public FileServer(byte[] body, int delay)
+            {
+                _body = body;
+                _delay = delay;
+                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+                probe.Stop();
+                _listener.Prefixes.Add(Root);
+                _listener.Start();
+                new Thread(Serve) { IsBackground = true }.Start();
+            }
+
+            private void Serve()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = _listener.GetContext();
+                        new Thread(() => Answer(context)) { IsBackground = true }.Start();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The listener was stopped.
+                }
+            }
+
+            private void Answer(HttpListenerContext context)
+            {
+                HttpListenerResponse response = context.Response;
+                string path = context.Request.Url.AbsolutePath;
+                byte[] body = path == "/empty.bin" ? new byte[0] : _body;
+                string range = context.Request.Headers["Range"];
+                int start = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
+                lock (Starts) Starts.Add(start);
+                try
+                {
+                    if (path != "/a.bin" && path != "/b.bin" && path != "/empty.bin")
+                    {
+                        response.StatusCode = 404;
+                    }
+                    else
+                    {
+                        if (start > 0)
+                        {
+                            response.StatusCode = 206;
+                            response.AddHeader("Content-Range", "bytes " + start + "-" + (body.Length - 1) + "/" + body.Length);
+                        }
+                        response.ContentLength64 = body.Length - start;
+                        for (int i = start; i < body.Length; i += 4096)
+                        {
+                            response.OutputStream.Write(body, i, Math.Min(4096, body.Length - i));
+                            Thread.Sleep(_delay);
+                        }
+                    }
+                    response.Close();
+                }
+                catch (Exception)
+                {
+                    // The client hung up on a pause.
+                }
+            }
+
+            public void Dispose()
+            {
+                _listener.Close();
+            }
+        }
+    }
+}
