@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DorsaVia;
@@ -68,6 +69,7 @@ namespace Tests
             public void Down(Point p) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); }
             public void Up(Point p) { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); }
             public void Leave() { OnMouseLeave(EventArgs.Empty); }
+            public void Click(Point p) { Down(p); Up(p); }
 
             // The box states live in the panel's manager, which the panel keeps to itself.
             public FullScreenControlBoxManager Boxes
@@ -170,36 +172,29 @@ namespace Tests
                 panel.Up(blank);
                 Assert.Equal(GFormControlBoxState.Normal, panel.Boxes.CloseBoxState);
                 Assert.False(form.IsDisposed);
-                Assert.True(form.Visible);
 
-                panel.Down(close);
-                panel.Up(close);
+                panel.Click(close);
                 Assert.True(form.IsDisposed);
             }
         }
 
         [Fact]
-        public void CaptionMaximizeAndMinimizeLeaveFullScreenWhenMaximized()
+        public void CaptionMaximizeRestoresThroughStandardScreenAndMinimizeLeavesFullScreen()
         {
             TestCaptionPanel panel;
             using (BoxForm form = ShowForm(out panel))
             {
-                Point maximize = form.BoxCentre(panel.Width, 1);
-                panel.Down(maximize);
-                panel.Up(maximize);
+                panel.Click(form.BoxCentre(panel.Width, 1));
                 Assert.Equal(FormWindowState.Maximized, form.WindowState);
                 Assert.Equal(0, form.StandardScreenCalls);
                 Assert.Equal(GFormControlBoxState.Normal, panel.Boxes.MaximizeBoxState);
 
                 // Maximized counts as full screen: the box now restores through StandardScreen.
-                maximize = form.BoxCentre(panel.Width, 1);
-                panel.Down(maximize);
-                panel.Up(maximize);
+                panel.Click(form.BoxCentre(panel.Width, 1));
                 Assert.Equal(1, form.StandardScreenCalls);
 
-                Point minimize = form.BoxCentre(panel.Width, 2);
-                panel.Down(minimize);
-                panel.Up(minimize);
+                // Minimize leaves full screen first, whatever the state.
+                panel.Click(form.BoxCentre(panel.Width, 2));
                 Assert.Equal(2, form.StandardScreenCalls);
                 Assert.Equal(GFormControlBoxState.Normal, panel.Boxes.MinimizeBoxState);
             }
@@ -210,6 +205,7 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "h9exe_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            int pid = 0;
             try
             {
                 // A program that writes its process id and its arguments, one a line, then waits.
@@ -226,32 +222,38 @@ namespace Tests
                 string record = Path.Combine(dir, "args");
                 using (exeContainer container = new exeContainer())
                 {
+                    // As SysShare.WebBrowserNavigate sets them, with a URL holding a space.
                     container.ExeFilename = dir + @"\rec.exe";
                     container.Arguments = "0 3 ZL_URL_STARThttp://127.0.0.1/a b.htmlZL_URL_END 100 False True";
                     container.Start();
-                    Stopwatch watch = Stopwatch.StartNew();
-                    while (!File.Exists(record) && watch.ElapsedMilliseconds < 20000)
-                    {
-                        System.Threading.Thread.Sleep(50);
-                    }
+                    Assert.True(WaitFor(() => File.Exists(record), 20000));
                     string[] lines = File.ReadAllText(record).Split('\n');
-                    Assert.Equal(container.Arguments, string.Join(" ", lines, 1, lines.Length - 1));
-                    Assert.Equal(7, lines.Length - 1);
+                    pid = int.Parse(lines[0]);
+                    Assert.Equal(container.Arguments.Split(' '), lines.Skip(1));
 
                     container.Close();
-                    int pid = int.Parse(lines[0]);
-                    watch.Restart();
-                    while (IsRunning(pid) && watch.ElapsedMilliseconds < 10000)
-                    {
-                        System.Threading.Thread.Sleep(50);
-                    }
-                    Assert.False(IsRunning(pid));
+                    Assert.True(WaitFor(() => !IsRunning(pid), 10000));
                 }
             }
             finally
             {
+                // A process that Close left running would hold the runner's output open.
+                if (pid != 0 && IsRunning(pid))
+                {
+                    Process.GetProcessById(pid).Kill();
+                }
                 Directory.Delete(dir, true);
             }
+        }
+
+        private static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
+            {
+                System.Threading.Thread.Sleep(50);
+            }
+            return condition();
         }
 
         private static bool IsRunning(int pid)

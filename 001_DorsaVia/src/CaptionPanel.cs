@@ -17,6 +17,9 @@ namespace DorsaVia
         {
             _gForm = gForm;
             _controlBoxManager = new FullScreenControlBoxManager(gForm, this);
+            // The top strip, as high as the form's caption, is left free for the boxes and the
+            // menu; docked controls go below it.
+            Padding = new Padding(0, gForm.CaptionHeight, 0, 0);
             SetStyle(ControlStyles.UserPaint
                 | ControlStyles.AllPaintingInWmPaint
                 | ControlStyles.OptimizedDoubleBuffer

@@ -42,6 +42,8 @@ namespace DorsaVia {
             this.BackColor = Color.Transparent;
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor
                 | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            // Not selectable, so arrow keys step past it and Enter never presses it by focus.
+            this.SetStyle(ControlStyles.Selectable, false);
         }
         protected override void OnMouseDown(MouseEventArgs e) {
             base.OnMouseDown(e);

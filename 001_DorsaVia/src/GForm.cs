@@ -376,6 +376,19 @@ namespace DorsaVia
             base.OnPaint(e);
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            // A maximized state set before the form had a handle is left to the system, which
+            // does not maximize a borderless form under X11: it is done here as WindowState does.
+            if (_maximized)
+            {
+                _maximized = false;
+                base.WindowState = FormWindowState.Normal;
+                WindowState = FormWindowState.Maximized;
+            }
+            base.OnLoad(e);
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             SetRegion();

@@ -31,6 +31,16 @@ namespace DorsaVia
         /// </summary>
         public int NodeSpace { get { return nodeSpace; } set { nodeSpace = value; } }
 
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            // The node under the mouse is taken here too, as a TreeView that draws no hot state
+            // (Mono's) would otherwise leave HotNode unset.
+            GTreeNode node = this.GetNodeAt(e.Location) as GTreeNode;
+            if (node != null)
+                _HotNode = node;
+        }
+
         protected override void OnDrawNode(DrawTreeNodeEventArgs e)
         {
           

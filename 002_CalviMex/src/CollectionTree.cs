@@ -412,9 +412,9 @@ namespace CalviMex
         #region
         private void contextMenuStrip3_Opening(object sender, CancelEventArgs e)
         {
-            // Uses SelectedNode, not HotNode. A non-empty FolderName marks a folder, which cannot
-            // be opened, edited or copied.
-            GTreeNode node = gtreeView.SelectedNode as GTreeNode;
+            // Uses HotNode, the node the menu acts on. A non-empty FolderName marks a folder, which
+            // cannot be opened, edited or copied.
+            GTreeNode node = gtreeView.HotNode;
             if (node == null)
                 return;
             if (!string.IsNullOrEmpty(node.FolderName))

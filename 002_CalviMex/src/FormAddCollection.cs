@@ -186,6 +186,8 @@ namespace CalviMex
 				}else if (dr["EditState"].ToString().Contains("Rename")){
 					SysData.Collection.UpdateItem(SqlID,dr["NewFolder"].ToString());
 				}
+				// Applied now: an OK pressed again after the message below must not apply it twice.
+				dr["EditState"] = "";
 			}
 			// The address is matched only within the chosen folder, so the same address in another
 			// folder counts as a new bookmark.
@@ -227,8 +229,8 @@ namespace CalviMex
 			else
 			{
 				MessageBox.Show("请将[标题]及[地址]栏输入完整!");
-				// The dialog stays open after this message because Close is not called.
-				this.DialogResult = DialogResult.No;
+				// None keeps the modal dialog open after this message, with what was typed.
+				this.DialogResult = DialogResult.None;
 			}
 		}
 		/// <summary>

@@ -238,10 +238,10 @@ namespace CalviMex
 			else
 				curMonth = "0" + System.DateTime.Today.Month;
 			string minTime = System.DateTime.Today.Year + "-" + curMonth + "-01";//开始时间
-			// The last day of the month, e.g. February 2024 gives "2024-02-29"; the " 23:59:59"
+			// The last day of the month, e.g. February 2024 gives "2024-02-29"; the "T23:59:59"
 			// added below takes in that whole day.
 			string maxTime = System.DateTime.Today.Year+"-"+curMonth+"-"+System.DateTime.DaysInMonth(System.DateTime.Today.Year,System.DateTime.Today.Month);//结束时间
-			string condition = "AccessTime>='" + minTime + "' and AccessTime<='" + maxTime + " 23:59:59'";
+			string condition = "AccessTime>='" + minTime + "' and AccessTime<='" + maxTime + "T23:59:59'";
 			DataTable dTable = SysData.History.GetTable(condition);//数据
 			AddTreeNode(gnode, dTable);
 			dTable.Dispose();
@@ -271,7 +271,7 @@ namespace CalviMex
 				// DaysInMonth of Month-1 in the same year, e.g. in March 2024 this gives 29.
 				lastMaxTime = System.DateTime.Today.Year+"-"+lastMonth+"-"+System.DateTime.DaysInMonth(System.DateTime.Today.Year,System.DateTime.Today.Month-1);//结束时间
 			}
-			string condition1 = "AccessTime>='" + lastMinTime + "' and AccessTime<='" + lastMaxTime + " 23:59:59'";
+			string condition1 = "AccessTime>='" + lastMinTime + "' and AccessTime<='" + lastMaxTime + "T23:59:59'";
 			DataTable dTable = SysData.History.GetTable(condition1);//数据
 			AddTreeNode(gnode, dTable);
 			dTable.Dispose();
@@ -290,7 +290,7 @@ namespace CalviMex
 			}
 			else
 			{
-				monthNow=System.DateTime.Today.Year+"-"+(System.DateTime.Today.Month-1)+"-01";
+				monthNow=System.DateTime.Today.Year+"-"+(System.DateTime.Today.Month-1).ToString("00")+"-01";
 			}
 			string condition="AccessTime<='"+monthNow+"'";
 			DataTable dTable=SysData.History.GetTable(condition);

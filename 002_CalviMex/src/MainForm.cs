@@ -57,6 +57,9 @@ namespace CalviMex
 			SysData.DataDirectory = Application.StartupPath + "\\Data\\";
 			SysData.CheckDirectory();
 			InitializeComponent();
+			// Mono's font scaling widens the bar's hosted control but not its place on the status
+			// bar, where it would cover the download button.
+			this.toolStripProgressBar1.Control.Width = this.toolStripProgressBar1.Width;
 			// These calls run after InitializeComponent because they overwrite designer values
 			// such as the Maximized window state and the "100%" zoom text.
 			SetFormSize();
@@ -598,6 +601,10 @@ namespace CalviMex
 			}
 			else
 			{
+				// Normal is set first, so the size below already gets the normal corners and
+				// padding (MainForm_SizeChanged), and the saved position is not centred over.
+				this.WindowState=FormWindowState.Normal;
+				this.StartPosition = FormStartPosition.Manual;
 				string sizeStr = this._helper.FormSize;
 				string[] sizes = sizeStr.Split(new char[]{','});
 				// FormSize is stored as "width,height". If parsing fails, the defaults of 800x600
@@ -625,7 +632,6 @@ namespace CalviMex
 				// The saved position is applied even when the size string was unusable.
 				this.Top = this._helper.FormTop;
 				this.Left = this._helper.FormLeft;
-				this.WindowState=FormWindowState.Normal;
 			}
 			this.Refresh();
 		}
@@ -910,6 +916,8 @@ namespace CalviMex
 		{
 			// The floating panel is created on first use only and reused afterwards.
 			this.LoadFullScreenPanel();
+			// The menu waits in the hidden floating panel, where pnlFullTop_Hide also leaves it.
+			this.pnlFullTop.Controls.Add(this.TopMenuStrip);
 			this.toolStripContainer1.TopToolStripPanelVisible = false;
 			this.navigateBar1.Visible = false;
 			this.titleBar1.Visible = false;
@@ -971,7 +979,7 @@ namespace CalviMex
 			}
 			this.navigateBar1.Visible = true;
 			this.titleBar1.Visible = true;
-			this.BottomTools.Visible = true;
+			this.BottomTools.Visible = this._helper.ShowBottomTools;
 			this.Controls.Add(this.navigateBar1);
 			toolStripContainer1.ContentPanel.Controls.Add(this.titleBar1);
 			this.pnlFullTop.Visible = false;
@@ -1039,8 +1047,6 @@ namespace CalviMex
 		/// </summary>
 		private void ToolStripReSize(ToolStripPanel tsPanel, int width)
 		{
-			this.toolStrip_Collection.Location = new System.Drawing.Point(1, 1);
-			this.toolStrip_Often.Location = new System.Drawing.Point(1, 1);
 			tsPanel.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			int xWidth = width;
 			toolStrip_Collection.AutoSize = true;
@@ -1241,8 +1247,8 @@ namespace CalviMex
 		private void tsMenuItemCopyUrl_Click(object sender, EventArgs e)
 		{
 			ToolStripButton tButton = this.cMenuToolStripItem.Tag as ToolStripButton;
-			// Copies the button's Tag, not the URL line of the tooltip.
-			Clipboard.SetText(tButton.Tag.ToString());
+			// Copies the address, the line after the caption in the tooltip.
+			Clipboard.SetText(tButton.ToolTipText.Split('\n')[1]);
 		}
 
 		private void tsMenuItemReName_Click(object sender, EventArgs e)
@@ -1264,10 +1270,10 @@ namespace CalviMex
 			}
 			else
 			{
-				ToolStripSplitButton tSplitButton = this.cMenuToolStripItem.Tag as ToolStripSplitButton;
+				ToolStripDropDownItem tSplitButton = this.cMenuToolStripItem.Tag as ToolStripDropDownItem;
 				if(tSplitButton != null)
 				{
-					FormRename frmRe = new FormRename(tSplitButton.Tag.ToString(), string.Empty, tSplitButton.ToolTipText, tSplitButton.AccessibleName, true);
+					FormRename frmRe = new FormRename(tSplitButton.Tag.ToString(), string.Empty, tSplitButton.ToolTipText.Split('\n')[0], tSplitButton.AccessibleName, true);
 					frmRe.ShowDialog();
 				}
 			}
@@ -1293,7 +1299,7 @@ namespace CalviMex
 			}
 			else
 			{
-				ToolStripSplitButton tSplitButton = this.cMenuToolStripItem.Tag as ToolStripSplitButton;
+				ToolStripDropDownItem tSplitButton = this.cMenuToolStripItem.Tag as ToolStripDropDownItem;
 				if(tSplitButton != null)
 				{
 					SysData.Collection.DeleteItem(tSplitButton.Tag.ToString());
@@ -1452,7 +1458,9 @@ namespace CalviMex
 				if(GalmeRia.Task.DownloadForm == null)
 				{
 					FormDownloadDialog frmDD = new FormDownloadDialog(fileName, folderPath, isSucceed, icon);
-					Point _point = new Point(this.Width - 200 - frmDD.Width, this.Height - 25 - frmDD.Height);
+					Point _point = new Point(this.Left + this.Width - 200 - frmDD.Width, this.Top + this.Height - 25 - frmDD.Height);
+					// Its designer centres it on the screen, which would override this location.
+					frmDD.StartPosition = FormStartPosition.Manual;
 					frmDD.Location = _point;
 					frmDD.Show(this);
 				}
@@ -1571,7 +1579,6 @@ namespace CalviMex
 			switch(msgType)
 			{
 				#region case MsgType.RefreshPageLabel:				//刷新扩展类
-				case MsgType.Message_TitleChanged:
 				case MsgType.RefreshPageLabel:				//刷新扩展类
 					_msgProc.RefreshPageLabel(tabIndex, txt[2]);
 					break;

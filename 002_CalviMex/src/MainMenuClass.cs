@@ -178,8 +178,8 @@ namespace CalviMex
         {
             //关闭所有网页
             SysShare.DeleteAllPage();
-            //关闭
-            Application.Exit();
+            //关闭：经主窗体关闭，FormClosed 保存设置（Mono 的 Application.Exit 不触发 FormClosed）
+            SysShare.mainForm.Close();
         }
 
         #endregion
@@ -333,7 +333,7 @@ namespace CalviMex
             {
                 //更改文字说明
                 _waitFrm.SetText = "正在导入IE收藏夹内容,共有" + _tempTable.Rows.Count + "条记等待处理，请稍等......";
-                addDirectoryFile(_sourceFolder, "收藏夹", ref _tempTable);
+                addDirectoryFile(_sourceFolder, SysData.CollectionRootId, ref _tempTable);
                 //插入系统数据库中
                 SysData.Collection.ImportCollectionData(_tempTable, _waitFrm);
             }
@@ -342,9 +342,9 @@ namespace CalviMex
         /// 处理重导入的文件
         /// </summary>
         /// <param name="dirpath">文件夹路径</param>
-        /// <param name="parentFolder">父节点文件夹名称</param>
+        /// <param name="parentId">父节点文件夹ID</param>
         /// <param name="tempTable">数据表</param>
-        private static void addDirectoryFile(string dirpath, string parentFolder, ref System.Data.DataTable tempTable)
+        private static void addDirectoryFile(string dirpath, string parentId, ref System.Data.DataTable tempTable)
         {
             if (System.IO.Directory.Exists(dirpath))
             {
@@ -359,7 +359,7 @@ namespace CalviMex
                     if (theFile.Contains(".url"))
                     {
                         //添加文档
-                        string theFilename = theFile.Substring(theFile.LastIndexOf("\\") + 1);
+                        string theFilename = System.IO.Path.GetFileName(theFile);
                         System.IO.StreamReader urlStreamReader = new System.IO.StreamReader(theFile);
                         //读取所有内容
                         string fileContent = urlStreamReader.ReadToEnd();
@@ -370,9 +370,9 @@ namespace CalviMex
                         foreach (string fl in fLine)
                         {
 
-                            // The first line containing "URL=" wins; a file with no such line
-                            // gives an empty address, and the entry is still written.
-                            if (fl.Contains("URL="))
+                            // The first line starting with "URL=" wins (not BASEURL=); a file with
+                            // no such line gives an empty address, and the entry is still written.
+                            if (fl.StartsWith("URL="))
                             {
                                 contentRequest = fl.Replace("URL=", "");
                                 contentRequest = contentRequest.Split('\r')[0];
@@ -380,29 +380,27 @@ namespace CalviMex
                             }
                         }
                         //添加至系统临时表中
-                        SysData.Collection.WriteItem(false, theFilename.Replace(".url", ""), contentRequest, "", SysData.CollectionRootId);
+                        tempTable.Rows.Add(SysData.GetStringGuid(), theFilename.Replace(".url", ""), contentRequest, DateTime.Now, 1, false, "", parentId);
                     }
 
                 }
                 //遍历文件夹
                 foreach (string theFolder in tFolder)
                 {
-                    //添加文档
-                    SysData.Collection.WriteItem(true, "", "", "", SysData.CollectionRootId);
-                    // The folder name is the text after the last backslash, e.g. "C:\Fav\News"
-                    // gives "News".
-                    string theFoldername = theFolder.Substring(theFolder.LastIndexOf("\\") + 1);
+                    // The folder name is the last part of the path, e.g. "C:\Fav\News" gives "News".
+                    string theFoldername = System.IO.Path.GetFileName(theFolder);
                     //添加至临时表中
                     System.Data.DataRow _row = tempTable.NewRow();
+                    _row["ID"] = SysData.GetStringGuid();
                     _row["Caption"] = "";
                     _row["Address"] = "";
-                    _row["ParentFolder"] = "";
+                    _row["ParentId"] = parentId;
                     _row["FolderName"] = theFoldername;
                     _row["AccessTime"] = DateTime.Now;
                     _row["IsFolder"] = true;
                     tempTable.Rows.Add(_row);
                     //各子文件夹处理
-                    addDirectoryFile(theFolder, theFolder, ref tempTable);
+                    addDirectoryFile(theFolder, _row["ID"].ToString(), ref tempTable);
 
                 }
 

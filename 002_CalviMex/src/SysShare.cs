@@ -133,6 +133,8 @@ namespace CalviMex
             mainPanel.RightPanel.Controls.Add(econtainer);
             econtainer.ExeFilename = Application.StartupPath + @"\zenrilia.exe";
             econtainer.ZoomPer = SysSetHelper.Instance.ZoomPer;
+            // The new page becomes the current one, so the zoom button shows its zoom.
+            CurrentZoomButton.Text = "缩放：" + econtainer.ZoomPer + "%";
             // Argument order: window handle, tab ID, the URL between ZL_URL_START and ZL_URL_END
             // markers, zoom, single mode, private mode. The markers keep spaces in the URL inside
             // one argument.

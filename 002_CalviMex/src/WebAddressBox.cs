@@ -24,7 +24,7 @@ namespace CalviMex
         private WebItemForm frmDropDown;
 
         /// <summary>
-        /// The handler deletes the entry from History and then reloads the list.
+        /// The handler deletes the entry from History and SiteTable and then reloads the list.
         /// </summary>
         public dgCloseItem CloseWebItem;
 
@@ -262,6 +262,7 @@ namespace CalviMex
         void closeItem(string caption, string address)
         {
             SysData.History.DeleteItem(caption, address);
+            SysData.Site.DeleteItem(caption, address);
             // After a deletion the list is reloaded with the most visited sites, not the typed
             // filter. When nothing is left, the height is left unchanged.
             int Num = LoadAddressItem();

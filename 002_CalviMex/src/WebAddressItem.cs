@@ -219,6 +219,8 @@ namespace CalviMex
                         return;
                     }
                 }
+                // Between Width - 100 and Width - 70 the whole text still fits.
+                _label.Text = _str;
             }
             else
             {
@@ -328,9 +330,9 @@ namespace CalviMex
             // the drop-down closed before the GoUrl message is sent.
             if (_WebaddrBox != null)
             {
-                _WebaddrBox.txtAddress.Text = labAddress.Text;
+                _WebaddrBox.txtAddress.Text = Address;
                 _WebaddrBox.CloseFormDropDown();
-                SysShare.CurrentExe.SendMsg(labAddress.Text, MsgType.GoUrl);
+                SysShare.CurrentExe.SendMsg(Address, MsgType.GoUrl);
             }
         }
 
@@ -409,7 +411,7 @@ namespace CalviMex
 
         private void delButton1_Click(object sender, EventArgs e)
         {
-            _WebaddrBox.CloseWebItem(labCaption.Text, labAddress.Text);
+            _WebaddrBox.CloseWebItem(Caption, Address);
         }
 
         private string _Caption;

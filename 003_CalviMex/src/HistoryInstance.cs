@@ -57,7 +57,7 @@ namespace CalviMex
             DateTime now = DateTime.Now;
             if (dt.Rows.Count > 0)
             {
-                sql = " Update HistoryTable Set AccessTime='" + now.ToString("s") + "' Where Caption='" + Escape(caption) +
+                sql = " Update HistoryTable Set AccessTime='" + now.ToString("s") + "',AccessCount=AccessCount+1 Where Caption='" + Escape(caption) +
                       "' and Address='" + Escape(address) + "'";
             }
             else

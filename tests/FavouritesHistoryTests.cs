@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalviMex;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Favourites and the address box through their real controls on a fresh database: the import
+    /// of the Internet Explorer favourites folder, the favourites bar following the changes made
+    /// through its dialogs and menu, and a suggestion deleted from the address box.
+    /// </summary>
+    public class FavouritesHistoryTests : IDisposable
+    {
+        private const string ShellFolders = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders";
+        private readonly string _data = TestData.NewDataDirectory();
+        private readonly string _root = SysData.CollectionRootId;
+
+        public FavouritesHistoryTests()
+        {
+            // The program has one main window per process, so the favourites observers and the
+            // address box rows are static lists; those of forms that earlier tests made and
+            // disposed are dropped so that only this test's controls are in them.
+            Observers().Clear();
+            WebAddressItem.ItemList.Clear();
+        }
+
+        public void Dispose()
+        {
+            Observers().Clear();
+            WebAddressItem.ItemList.Clear();
+            Directory.Delete(_data, true);
+        }
+
+        [Fact]
+        public void InternetExplorerFolderBecomesTheSameFoldersAndLinks()
+        {
+            string favourites = Path.Combine(_data, "Favorites");
+            Directory.CreateDirectory(Path.Combine(favourites, "News"));
+            // Internet Explorer writes BASEURL before URL in a page's shortcut.
+            File.WriteAllText(Path.Combine(favourites, "Home.url"), "[DEFAULT]\r\nBASEURL=http://home.test/x\r\n[InternetShortcut]\r\nURL=http://home.test/\r\n");
+            File.WriteAllText(Path.Combine(favourites, "News", "Daily.url"), "[InternetShortcut]\r\nURL=http://daily.test/\r\n");
+            File.WriteAllText(Path.Combine(favourites, "desktop.ini"), "");
+
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ShellFolders))
+            {
+                object saved = key.GetValue("Favorites");
+                key.SetValue("Favorites", favourites);
+                try
+                {
+                    CloseMessageBoxesDuring(MainMenuClass.ImportIECollection);
+                }
+                finally
+                {
+                    if (saved == null)
+                        key.DeleteValue("Favorites");
+                    else
+                        key.SetValue("Favorites", saved);
+                }
+            }
+
+            DataRow news = SysData.Collection.GetTable("IsFolder=1", "").Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { "News", _root }, new[] { news["FolderName"], news["ParentId"] });
+            Assert.Equal(new[] { "Daily|http://daily.test/|" + news["ID"], "Home|http://home.test/|" + _root },
+                SysData.Collection.GetTable("IsFolder=0", "Caption").Rows.Cast<DataRow>().Select(r => r["Caption"] + "|" + r["Address"] + "|" + r["ParentId"]));
+        }
+
+        [Fact]
+        public void FavouritesBarFollowsAnAddARenameAndADelete()
+        {
+            using (MainForm main = new MainForm("about:blank"))
+            {
+                // The main window points the data folder at its own; this test keeps its own.
+                SysData.DataDirectory = _data;
+                CollectionToolStrip bar = new CollectionToolStrip(main);
+                string folder = SysData.GetStringGuid();
+                SysData.Collection.Insert(folder, true, "", "", "News", _root);
+                ToolStripSplitButton news = bar.Items.OfType<ToolStripSplitButton>().Single();
+
+                // Added into the folder through the add dialog.
+                using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+                {
+                    add.Show();
+                    TreeView tree = (TreeView)add.Controls.Find("treeView1", true)[0];
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    Click(add, "btnSure");
+                }
+                ToolStripItem daily = news.DropDownItems.Cast<ToolStripItem>().Single();
+                Assert.Equal("Daily\nhttp://daily.test/", daily.ToolTipText);
+
+                // Renamed in the rename dialog that the bar's menu opens.
+                using (FormRename rename = new FormRename(daily.Tag.ToString(), "", "Daily", daily.AccessibleName, false))
+                {
+                    rename.Show();
+                    rename.textBox1.Text = "Today";
+                    Click(rename, "btnSure");
+                }
+                Assert.Equal("Today", daily.Text);
+                Assert.Equal("Today\nhttp://daily.test/", daily.ToolTipText);
+
+                // Deleted from the bar's menu, opened on the link inside the folder.
+                main.tButton_MouseUp(daily, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                ((ToolStripMenuItem)Field(main, "tsMenuItemDelUrl")).PerformClick();
+                Assert.Empty(news.DropDownItems);
+                Assert.Equal(0, SysData.Collection.GetTable("IsFolder=0", "").Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DeletedSuggestionDoesNotComeBack()
+        {
+            // As a page's visit writes them; a long address is shown cut short with "...".
+            string longAddress = "http://www." + new string('w', 80) + ".test/";
+            SysData.History.WriteItem("Long", longAddress);
+            SysData.History.WriteItem("Short", "http://short.test/");
+            using (Form form = new Form())
+            {
+                WebAddressBox box = new WebAddressBox { Width = 400 };
+                form.Controls.Add(box);
+                form.Show();
+                Application.DoEvents();
+                using (Form list = WebAddressItem.ItemList[0].FindForm())
+                {
+                    Assert.Equal(2, box.LoadAddressItem());
+                    WebAddressItem item = WebAddressItem.ItemList.Single(i => i.Address == longAddress);
+                    Raise(Field(item, "delButton1"), "OnClick", EventArgs.Empty);
+
+                    // The list is read again, as the drop-down button and the next start read it.
+                    Assert.Equal(1, box.LoadAddressItem());
+                    Assert.Equal("http://short.test/", WebAddressItem.ItemList[0].Address);
+                }
+            }
+        }
+
+        [Fact]
+        public void HistoryByDateKeepsTheLastDayOfLastMonth()
+        {
+            // A visit at noon on last month's last day, with the time as WriteItem writes it.
+            DateTime visit = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddDays(-1).AddHours(12);
+            SysData.History.WriteItem("Last", "http://last.test/");
+            DBHelper.ExecuteNonQuery("Update HistoryTable Set AccessTime='" + visit.ToString("s") + "'");
+            using (Form form = new Form())
+            {
+                HistoryTree history = new HistoryTree();
+                form.Controls.Add(history);
+                form.Show();
+                Application.DoEvents();
+                TreeView tree = (TreeView)Field(history, "gtreeView");
+                TreeNode lastMonth = tree.Nodes["LastMonth"];
+                history.GetType().GetMethod("gtreeView_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(history, new object[] { tree, new TreeNodeMouseClickEventArgs(lastMonth, MouseButtons.Left, 1, 0, 0) });
+                Assert.Equal(new[] { "Last" }, lastMonth.Nodes.Cast<DorsaVia.GTreeNode>().Select(n => n.Title));
+            }
+        }
+
+        /// <summary>
+        /// Runs action while a timer closes each message box it shows, as a user's OK would.
+        /// </summary>
+        private static void CloseMessageBoxesDuring(Action action)
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        form.Close();
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        private static List<ICollectionObserver> Observers()
+        {
+            return (List<ICollectionObserver>)Field(SysData.Collection, "_ObserverList");
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Raise(object control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        private static void Click(Form form, string button)
+        {
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+    }
+}
