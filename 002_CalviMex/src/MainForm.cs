@@ -670,7 +670,7 @@ namespace CalviMex
 			{
 				this.tsBtnSound.Image = CalviMex.Properties.Resources.IcoSoundClose.ToBitmap();
 			}
-			this.tsBtnSound.ToolTipText = "页面声音控制（可选择是否静音）：访问网页不留历史记录，适合在非私人电脑使用\n当前为 " + (this._helper.IsSoundOpen?"正常插放":"静音") + " 状态";
+			this.tsBtnSound.ToolTipText = "页面声音控制（可选择是否静音）：当前为 " + (this._helper.IsSoundOpen?"正常插放":"静音") + " 状态";
 			//4.浏览器缩放功能
 			this.stBtnZOOM.Text = "缩放：" + this._helper.ZoomPer + "%";
 			this.stBtnZOOM.ToolTipText = "浏览器缩放功能，当前默认为 " + this._helper.ZoomPer + "%";
@@ -1579,6 +1579,7 @@ namespace CalviMex
 			switch(msgType)
 			{
 				#region case MsgType.RefreshPageLabel:				//刷新扩展类
+				case MsgType.Message_TitleChanged:
 				case MsgType.RefreshPageLabel:				//刷新扩展类
 					_msgProc.RefreshPageLabel(tabIndex, txt[2]);
 					break;

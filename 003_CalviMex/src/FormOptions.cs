@@ -50,8 +50,10 @@ namespace CalviMex
             this.InitializeComponent();
             base.Text = SysSetHelper.Instance.SoftName + " 选项";
             this.btnSetDefaultBrowser.Text = "设置" + SysSetHelper.Instance.SoftName + "为默认";
-            base.Width = 700;
-            base.Height = 480;
+            // The size is in design units (a 6x12 font), so it is scaled as InitializeComponent
+            // scaled the controls; otherwise a larger font pushes the buttons out of the window.
+            base.Width = (int)(700 * base.AutoScaleDimensions.Width / 6f);
+            base.Height = (int)(480 * base.AutoScaleDimensions.Height / 12f);
         }
 
         /// <summary>

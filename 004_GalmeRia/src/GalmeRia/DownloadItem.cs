@@ -401,6 +401,9 @@ namespace GalmeRia
         {
             // The row is registered and the main form refreshed before the download thread starts.
             Task.DownloadItemList.Add(this);
+            // A resumed row is still stored as paused; stored as downloading, RefreshMainForm
+            // counts it and the main window's download button shows the running download.
+            Download.UpdateItem(dlClass.FileName, dlClass.DownloadUrl, dlClass.FolderPath, dlClass.FileSize, false, dlClass.CurrentBytes, dlClass.TotalBytes, 1);
             Task.RefreshMainForm();
 
             _Thread = new Thread(new ThreadStart(dlClass.DownloadFile));
