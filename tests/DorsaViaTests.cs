@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DorsaVia;
 using Xunit;
+using static Tests.TestData;
 
 namespace Tests
 {
@@ -226,48 +227,23 @@ namespace Tests
                     container.ExeFilename = dir + @"\rec.exe";
                     container.Arguments = "0 3 ZL_URL_STARThttp://127.0.0.1/a b.htmlZL_URL_END 100 False True";
                     container.Start();
-                    Assert.True(WaitFor(() => File.Exists(record), 20000));
+                    WaitFor(() => File.Exists(record));
                     string[] lines = File.ReadAllText(record).Split('\n');
                     pid = int.Parse(lines[0]);
                     Assert.Equal(container.Arguments.Split(' '), lines.Skip(1));
 
                     container.Close();
-                    Assert.True(WaitFor(() => !IsRunning(pid), 10000));
+                    WaitFor(() => !Running(pid));
                 }
             }
             finally
             {
                 // A process that Close left running would hold the runner's output open.
-                if (pid != 0 && IsRunning(pid))
+                if (pid != 0 && Running(pid))
                 {
                     Process.GetProcessById(pid).Kill();
                 }
                 Directory.Delete(dir, true);
-            }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
-            {
-                System.Threading.Thread.Sleep(50);
-            }
-            return condition();
-        }
-
-        private static bool IsRunning(int pid)
-        {
-            try
-            {
-                using (Process p = Process.GetProcessById(pid))
-                {
-                    return !p.HasExited;
-                }
-            }
-            catch (ArgumentException)
-            {
-                return false;
             }
         }
     }

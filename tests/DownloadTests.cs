@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
-using System.Windows.Forms;
 using CalviMex;
 using GalmeRia;
 using Xunit;
+using static Tests.TestData;
 
 namespace Tests
 {
@@ -45,7 +42,7 @@ namespace Tests
         public void AddedDownloadIsSavedWholeAndRecorded()
         {
             byte[] body = Body(100000);
-            using (FileServer server = new FileServer(body, 0))
+            using (TestServer server = Serve(body, 0))
             {
                 // As FormDownload.pBoxAdd_Click adds a new download.
                 Add(GalmeRia.Task.Add("a.bin", server.Root + "a.bin", _folder, "", 1, false, 0, 1024));
@@ -64,7 +61,7 @@ namespace Tests
         public void PausedDownloadResumesAtStartFromItsPartFile()
         {
             byte[] body = Body(300000);
-            using (FileServer server = new FileServer(body, 20))
+            using (TestServer server = Serve(body, 20))
             {
                 DownloadItem item = Add(GalmeRia.Task.Add("b.bin", server.Root + "b.bin", _folder, "", 1, false, 0, 1024));
                 WaitFor(() => item.dlClass.CurrentBytes > 0);
@@ -84,7 +81,7 @@ namespace Tests
                 DownloadItem resumed = Add(GalmeRia.Task.Add(dr["DownloadFileName"].ToString(), dr["DownloadAddress"].ToString(), dr["DownloadFolderPath"].ToString(), dr["DownloadFileSize"].ToString(), (int)dr["DownloadState"], (bool)dr["IsOver"], (long)dr["DownloadByte"], (long)dr["DownloadTotalByte"]));
                 WaitFor(() => resumed.dlClass.State >= 2);
 
-                Assert.Equal(new[] { 0L, done }, server.Starts.ToArray());
+                Assert.Equal(new[] { 0L, done }, server.Starts);
                 Assert.Equal(body, File.ReadAllBytes(Path.Combine(_folder, "b.bin")));
                 Assert.Equal(2, (int)Row("b.bin")["DownloadState"]);
             }
@@ -95,7 +92,7 @@ namespace Tests
         [InlineData("empty.bin")]
         public void FailedDownloadEndsInErrorState(string name)
         {
-            using (FileServer server = new FileServer(Body(1000), 0))
+            using (TestServer server = Serve(Body(1000), 0))
             {
                 DownloadItem item = Add(GalmeRia.Task.Add(name, server.Root + name, _folder, "", 1, false, 0, 1024));
                 WaitFor(() => item.dlClass.State >= 2);
@@ -126,22 +123,20 @@ namespace Tests
             return SysData.Download.GetTable("DownloadFileName='" + fileName + "'").Rows[0];
         }
 
+        /// <summary>
+        /// Serves /a.bin and /b.bin with the given bytes in 4 KB pieces with a delay between
+        /// them; /empty.bin is empty and anything else is 404.
+        /// </summary>
+        private static TestServer Serve(byte[] body, int delay)
+        {
+            return new TestServer(path => path == "/empty.bin" ? new byte[0] : path == "/a.bin" || path == "/b.bin" ? body : null, delay);
+        }
+
         private static byte[] Body(int length)
         {
             byte[] body = new byte[length];
             new Random(length).NextBytes(body);
             return body;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < deadline, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         /// <summary>
@@ -161,89 +156,6 @@ namespace Tests
             public void DownloadComplete() { }
 
             public void ShowDownloadPage(string Url) { }
-        }
-
-        /// <summary>
-        /// Serves /a.bin and /b.bin with the given bytes, honouring "Range: bytes=N-", in 4 KB
-        /// pieces with a delay between them; /empty.bin is empty and anything else is 404.
-        /// </summary>
-        private sealed class FileServer : IDisposable
-        {
-            private readonly HttpListener _listener = new HttpListener();
-            private readonly byte[] _body;
-            private readonly int _delay;
-            public readonly List<long> Starts = new List<long>();
-            public readonly string Root;
-
-            public FileServer(byte[] body, int delay)
-            {
-                _body = body;
-                _delay = delay;
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-                probe.Stop();
-                _listener.Prefixes.Add(Root);
-                _listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            private void Serve()
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext context = _listener.GetContext();
-                        new Thread(() => Answer(context)) { IsBackground = true }.Start();
-                    }
-                }
-                catch (Exception)
-                {
-                    // The listener was stopped.
-                }
-            }
-
-            private void Answer(HttpListenerContext context)
-            {
-                HttpListenerResponse response = context.Response;
-                string path = context.Request.Url.AbsolutePath;
-                byte[] body = path == "/empty.bin" ? new byte[0] : _body;
-                string range = context.Request.Headers["Range"];
-                int start = range == null ? 0 : int.Parse(range.Substring(6).TrimEnd('-'));
-                lock (Starts) Starts.Add(start);
-                try
-                {
-                    if (path != "/a.bin" && path != "/b.bin" && path != "/empty.bin")
-                    {
-                        response.StatusCode = 404;
-                    }
-                    else
-                    {
-                        if (start > 0)
-                        {
-                            response.StatusCode = 206;
-                            response.AddHeader("Content-Range", "bytes " + start + "-" + (body.Length - 1) + "/" + body.Length);
-                        }
-                        response.ContentLength64 = body.Length - start;
-                        for (int i = start; i < body.Length; i += 4096)
-                        {
-                            response.OutputStream.Write(body, i, Math.Min(4096, body.Length - i));
-                            Thread.Sleep(_delay);
-                        }
-                    }
-                    response.Close();
-                }
-                catch (Exception)
-                {
-                    // The client hung up on a pause.
-                }
-            }
-
-            public void Dispose()
-            {
-                _listener.Close();
-            }
         }
     }
 }

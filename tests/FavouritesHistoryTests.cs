@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -8,6 +7,7 @@ using System.Windows.Forms;
 using CalviMex;
 using Microsoft.Win32;
 using Xunit;
+using static Tests.TestData;
 
 namespace Tests
 {
@@ -129,7 +129,7 @@ namespace Tests
                 {
                     Assert.Equal(2, box.LoadAddressItem());
                     WebAddressItem item = WebAddressItem.ItemList.Single(i => i.Address == longAddress);
-                    Raise(Field(item, "delButton1"), "OnClick", EventArgs.Empty);
+                    Raise((Control)Field(item, "delButton1"), "OnClick", EventArgs.Empty);
 
                     // The list is read again, as the drop-down button and the next start read it.
                     Assert.Equal(1, box.LoadAddressItem());
@@ -176,19 +176,9 @@ namespace Tests
             }
         }
 
-        private static List<ICollectionObserver> Observers()
-        {
-            return (List<ICollectionObserver>)Field(SysData.Collection, "_ObserverList");
-        }
-
         private static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Raise(object control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         private static void Click(Form form, string button)

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using CalviMex;
 using DorsaVia;
 using Xunit;
+using static Tests.TestData;
 
 namespace Tests
 {
@@ -19,23 +15,12 @@ namespace Tests
     /// </summary>
     public class MainWindowTests : IDisposable
     {
-        private readonly bool _checkDefaultBrowser = SysSetHelper.Instance.IsCheckDefaultBrowser;
-        private readonly string _defaultUrl = SysSetHelper.Instance.DefaultUrl;
-        private readonly GalmeRia.IDownload _downloadReporter = GalmeRia.Task.MainForm;
-        private readonly ICollectionObserver[] _observers = Observers().ToArray();
-        private readonly List<string> _links = new List<string>();
+        private readonly MainWindowHost _host = new MainWindowHost(() => new MainForm("about:blank"));
         private readonly System.Windows.Forms.Timer _messageBoxCloser = new System.Windows.Forms.Timer { Interval = 100 };
         private int _messageBoxes;
-        private readonly MainForm _form;
-        private readonly string _data;
 
         public MainWindowTests()
         {
-            // The default-browser question would wait for an answer, and closing the last tab
-            // opens the start page.
-            SysSetHelper.Instance.IsCheckDefaultBrowser = false;
-            SysSetHelper.Instance.DefaultUrl = "about:blank";
-            LinkOutputIntoStartupPath();
             // DeleteCurrentPage shows any fault in a message box, which would wait for an answer.
             _messageBoxCloser.Tick += delegate
             {
@@ -46,28 +31,13 @@ namespace Tests
                 }
             };
             _messageBoxCloser.Start();
-            _form = new MainForm("about:blank");
-            _data = TestData.NewDataDirectory();
-            _form.Show();
-            Application.DoEvents();
+            _host.Open();
         }
 
         public void Dispose()
         {
             _messageBoxCloser.Dispose();
-            SysShare.DeleteAllPage();
-            // The form's timers are not among its components, so they would outlive it.
-            foreach (FieldInfo timer in typeof(MainForm).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(System.Windows.Forms.Timer)))
-            {
-                ((System.Windows.Forms.Timer)timer.GetValue(_form)).Dispose();
-            }
-            _form.Dispose();
-            SysSetHelper.Instance.IsCheckDefaultBrowser = _checkDefaultBrowser;
-            SysSetHelper.Instance.DefaultUrl = _defaultUrl;
-            GalmeRia.Task.MainForm = _downloadReporter;
-            Observers().RemoveAll(o => !_observers.Contains(o));
-            _links.ForEach(File.Delete);
-            Directory.Delete(_data, true);
+            _host.Dispose();
         }
 
         [Fact]
@@ -136,69 +106,6 @@ namespace Tests
         private static int[] Indices(IEnumerable<bool> flags)
         {
             return flags.Select((flag, i) => flag ? i : -1).Where(i => i >= 0).ToArray();
-        }
-
-        /// <summary>
-        /// Raises a protected event method as the user's click does.
-        /// </summary>
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        private static int Pid(exeContainer container)
-        {
-            return ((Process)typeof(exeContainer).GetField("_process", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container)).Id;
-        }
-
-        private static bool Running(int pid)
-        {
-            try
-            {
-                return !Process.GetProcessById(pid).HasExited;
-            }
-            catch (ArgumentException)
-            {
-                return false;
-            }
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < deadline, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>
-        /// The favourites' listeners: the window's favourites tree and bar register there for good.
-        /// </summary>
-        private static List<ICollectionObserver> Observers()
-        {
-            return (List<ICollectionObserver>)typeof(CollectionInstance).GetField("_ObserverList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SysData.Collection);
-        }
-
-        [DllImport("libc")]
-        private static extern int symlink(string target, string linkPath);
-
-        /// <summary>
-        /// SysShare starts zenrilia.exe from Application.StartupPath, which under the test runner
-        /// is the runner's folder: the output folder's files are linked into it for the test.
-        /// </summary>
-        private void LinkOutputIntoStartupPath()
-        {
-            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(MainForm).Assembly.Location)))
-            {
-                string link = Path.Combine(Application.StartupPath, Path.GetFileName(file));
-                if (!File.Exists(link) && symlink(file, link) == 0)
-                {
-                    _links.Add(link);
-                }
-            }
         }
     }
 }

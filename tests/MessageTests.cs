@@ -1,16 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using CalviMex;
 using DorsaVia;
 using Xunit;
+using static Tests.TestData;
 
 namespace Tests
 {
@@ -20,47 +15,20 @@ namespace Tests
     /// </summary>
     public class MessageTests : IDisposable
     {
-        private readonly bool _checkDefaultBrowser = SysSetHelper.Instance.IsCheckDefaultBrowser;
-        private readonly GalmeRia.IDownload _downloadReporter = GalmeRia.Task.MainForm;
-        private readonly Form[] _openForms = Application.OpenForms.Cast<Form>().ToArray();
-        private readonly ICollectionObserver[] _observers = Observers().ToArray();
-        private readonly List<string> _links = new List<string>();
+        private readonly MainWindowHost _host = new MainWindowHost(() => new PageHost());
         private readonly PageHost _form;
-        private readonly string _data;
         private readonly int _id;
 
         public MessageTests()
         {
-            // The default-browser question would wait for an answer.
-            SysSetHelper.Instance.IsCheckDefaultBrowser = false;
-            LinkOutputIntoStartupPath();
-            _form = new PageHost();
-            _data = TestData.NewDataDirectory();
-            _form.Show();
-            Application.DoEvents();
+            _host.Open();
+            _form = (PageHost)_host.Form;
             _id = SysShare.exeList[0].ID;
         }
 
         public void Dispose()
         {
-            SysShare.DeleteAllPage();
-            // The form's timers are not among its components, so they would outlive it.
-            foreach (FieldInfo timer in typeof(MainForm).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(System.Windows.Forms.Timer)))
-            {
-                ((System.Windows.Forms.Timer)timer.GetValue(_form)).Dispose();
-            }
-            // Closing the main window would end the process (MainForm_FormClosed); the windows it
-            // opened are closed.
-            foreach (Form form in Application.OpenForms.Cast<Form>().Except(_openForms).Where(f => f != _form).ToArray())
-            {
-                form.Close();
-            }
-            _form.Dispose();
-            SysSetHelper.Instance.IsCheckDefaultBrowser = _checkDefaultBrowser;
-            GalmeRia.Task.MainForm = _downloadReporter;
-            Observers().RemoveAll(o => !_observers.Contains(o));
-            _links.ForEach(File.Delete);
-            Directory.Delete(_data, true);
+            _host.Dispose();
         }
 
         [Fact]
@@ -112,12 +80,11 @@ namespace Tests
             new Random(1).NextBytes(body);
             string folder = Path.Combine(Path.GetTempPath(), "h13msg_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string root;
-            using (Serve(body, out root))
+            using (TestServer server = new TestServer(path => body))
             {
                 // As subForm._gbrowser_Navigating builds it from FormSetDownload: name, address,
                 // folder.
-                _form.Receive(_id, MsgType.Message_EndDownloadFile, "page.bin@End@" + root + "page.bin@End@" + folder + "@End@");
+                _form.Receive(_id, MsgType.Message_EndDownloadFile, "page.bin@End@" + server.Root + "page.bin@End@" + folder + "@End@");
                 GalmeRia.DownloadItem item = GalmeRia.Task.DownloadItemList.Last();
                 WaitFor(() => item.dlClass.State >= 2);
 
@@ -140,94 +107,7 @@ namespace Tests
 
             public void Receive(int id, MsgType type, string payload)
             {
-                // The text and length exactly as subForm.SendMsg builds them.
-                string text = id + ";" + type.ToString() + ";" + payload;
-                DorsaVia.COPYDATASTRUCT cds;
-                cds.handle = IntPtr.Zero;
-                cds.data = text;
-                cds.len = System.Text.Encoding.Default.GetBytes(text).Length + 1;
-                IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(DorsaVia.COPYDATASTRUCT)));
-                try
-                {
-                    Marshal.StructureToPtr(cds, lParam, false);
-                    Message m = Message.Create(this.Handle, 0x4A, IntPtr.Zero, lParam);
-                    DefWndProc(ref m);
-                }
-                finally
-                {
-                    Marshal.DestroyStructure(lParam, typeof(DorsaVia.COPYDATASTRUCT));
-                    Marshal.FreeHGlobal(lParam);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Serves the body at every path on 127.0.0.1 until disposed.
-        /// </summary>
-        private static IDisposable Serve(byte[] body, out string root)
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(root);
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        context.Response.ContentLength64 = body.Length;
-                        context.Response.OutputStream.Write(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                }
-                catch (Exception)
-                {
-                    // The listener was stopped.
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(20);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < deadline, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        /// <summary>
-        /// The favourites' listeners: the window's favourites tree and bar register there for good.
-        /// </summary>
-        private static List<ICollectionObserver> Observers()
-        {
-            return (List<ICollectionObserver>)typeof(CollectionInstance).GetField("_ObserverList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SysData.Collection);
-        }
-
-        [DllImport("libc")]
-        private static extern int symlink(string target, string linkPath);
-
-        /// <summary>
-        /// SysShare starts zenrilia.exe from Application.StartupPath, which under the test runner
-        /// is the runner's folder: the output folder's files are linked into it for the test.
-        /// </summary>
-        private void LinkOutputIntoStartupPath()
-        {
-            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(MainForm).Assembly.Location)))
-            {
-                string link = Path.Combine(Application.StartupPath, Path.GetFileName(file));
-                if (!File.Exists(link) && symlink(file, link) == 0)
-                {
-                    _links.Add(link);
-                }
+                CopyData(Handle, id, type, payload, m => DefWndProc(ref m));
             }
         }
     }
