@@ -240,7 +240,7 @@ namespace CalviMex
             string name = vals[1];
             string cookies = vals[2];
             GalmeRia.DownloadItem item = GalmeRia.Task.Add(url, name, cookies, "", 1, false, 0, 1024);            
-            if (GalmeRia.Task.DownloadForm != null)
+            if (GalmeRia.Task.DownloadForm != null && item != null)
             {
                 GalmeRia.Task.DownloadForm.AddDownloadItem(item);
             }

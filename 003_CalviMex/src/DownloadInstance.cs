@@ -62,7 +62,7 @@ namespace CalviMex
         /// <param name="downloadFileName"></param>
         /// <param name="downloadAddress"></param>
         /// <param name="downloadFolderPath"></param>
-        public void WriteItem(string downloadFileName, string downloadAddress, string downloadFolderPath)
+        public bool WriteItem(string downloadFileName, string downloadAddress, string downloadFolderPath)
         {
             // An item is identified by the file name, address and folder together. Update and
             // delete match rows on the same three columns, so all of these calls must get
@@ -72,10 +72,10 @@ namespace CalviMex
 
             if (ItemInstance.Rows.Count > 0)
             {
-                // If the user declines, the method returns before ItemInstance.Dispose runs.
+                // If the user declines, the method returns false before ItemInstance.Dispose runs.
                 if (MessageBox.Show("该下载任务已经在下载列表中，是否要重新下载该文件？", "系统提醒", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
-                    return;
+                    return false;
                 }
                 // A restart resets progress to 0 of 1024 bytes and sets state 1, the same starting
                 // values the insert below writes. DownloadFileSize and DownloadTime are left as
@@ -105,6 +105,7 @@ namespace CalviMex
                 DBHelper.ExecuteNonQuery(sqlString.ToString());
             }
             ItemInstance.Dispose();
+            return true;
         }
         /// <summary>
         /// 更新项目

@@ -190,6 +190,9 @@ namespace GalmeRia
                     fStream = new FileStream(tmpPath, FileMode.Create);
                     startBytes = 0;
                 }
+                // The count starts from what the temp file holds, which the stored count may not
+                // match (a task deleted and added again, or a temp file removed).
+                CurrentBytes = startBytes;
                 // The cast limits the resume offset to int, so partial files of 2 GB or more
                 // cannot be resumed correctly.
                 wRequest.AddRange((int)startBytes);
@@ -307,9 +310,10 @@ namespace GalmeRia
                 wResponse.Close();
                 fStream.Close();
                 Stream.Close();
-                // Drops every ".own" in the path, not only the suffix. File.Move throws if the
-                // target already exists, which turns a full download into an error.
-                File.Move(tmpPath, tmpPath.Replace(".own", ""));
+                // The whole file takes the place of one of the same name, as a restart asked for.
+                string filePath = FolderPath + "\\" + FileName;
+                File.Delete(filePath);
+                File.Move(tmpPath, filePath);
                 SetUI(delegate { _Lab.Text = "完成 大小:" + FileSize; });
                 IsOver = true;
                 SysData.Download.UpdateItem(FileName,DownloadUrl, FolderPath, FileSize, IsOver,CurrentBytes,TotalBytes, 2);

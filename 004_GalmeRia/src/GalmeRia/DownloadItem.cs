@@ -56,6 +56,9 @@ namespace GalmeRia
             dlClass.IsOver = isOver;
             this.labFileName.Text = dlClass.FileName;
             dlClass.State = downloadState;
+            // A deleted row stops its download and leaves the list of live rows, or a later Load
+            // would show it in place of a new one.
+            this.Disposed += delegate { dlClass.IsStop = true; Task.RemoveDownloadItem(this); };
         }
         #endregion
 
@@ -117,6 +120,9 @@ namespace GalmeRia
         /// <param name="state"></param>
         private void StateChange(int state)
         {
+            // A deleted row has no window left to show the state of its stopping download.
+            if (this.IsDisposed)
+                return;
             // The download thread can call this. Invoke runs it on the UI thread and blocks the
             // caller until it finishes.
             if (this.InvokeRequired)
@@ -341,6 +347,9 @@ namespace GalmeRia
         //鼠标离开
         private void All_MouseLeave(object sender, EventArgs e)
         {
+            // Mono raises the menu's MouseLeave after a delete item has disposed the row.
+            if (this.IsDisposed)
+                return;
             // Moving onto a child control raises MouseLeave here too. The row deactivates only
             // when the cursor, in screen coordinates, is over none of its children.
             Rectangle rect1 = this.labFileName.RectangleToScreen(this.labFileName.ClientRectangle);
@@ -399,8 +408,9 @@ namespace GalmeRia
         /// </summary>
         public void DownLoad()
         {
-            // The row is registered and the main form refreshed before the download thread starts.
-            Task.DownloadItemList.Add(this);
+            // The row is registered once and the main form refreshed before the download thread starts.
+            if (!Task.DownloadItemList.Contains(this))
+                Task.DownloadItemList.Add(this);
             // A resumed row is still stored as paused; stored as downloading, RefreshMainForm
             // counts it and the main window's download button shows the running download.
             Download.UpdateItem(dlClass.FileName, dlClass.DownloadUrl, dlClass.FolderPath, dlClass.FileSize, false, dlClass.CurrentBytes, dlClass.TotalBytes, 1);
@@ -633,7 +643,7 @@ namespace GalmeRia
         //删除
         private void pBoxClose_Click(object sender, EventArgs e)
         {
-            DialogResult Result = MessageBox.Show("您确认要删除所选中的任务吗?\n如果想同时删除任务及文件,请按“是”按钮；\n如果只删除任务,请按“否”按钮；\n如果不想删除任务,请按“否”按钮。", "下载", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
+            DialogResult Result = MessageBox.Show("您确认要删除所选中的任务吗?\n如果想同时删除任务及文件,请按“是”按钮；\n如果只删除任务,请按“否”按钮；\n如果不想删除任务,请按“取消”按钮。", "下载", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information);
             // Yes removes the task and the file, No removes only the task, and Cancel keeps both.
             if (Result != DialogResult.Cancel)
             {

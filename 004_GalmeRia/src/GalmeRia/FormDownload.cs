@@ -35,7 +35,8 @@ namespace GalmeRia
                     // The item starts with state 1, not finished, 0 bytes done and a placeholder
                     // total of 1024 until the response reports the real length.
                     DownloadItem newItem = Task.Add(form.txtFileName.Text, form.txtUrl.Text, form.ccbDownloadPath.Text, "", 1, false, 0, 1024);
-                    AddDownloadItem(newItem);
+                    if (newItem != null)
+                        AddDownloadItem(newItem);
                 }
             }
         }

@@ -120,10 +120,11 @@ namespace GalmeRia
         {
             DownloadItem downloader = new DownloadItem(fileName, downloadUrl, folderPath, downloadFileSize, downloadState, isOver,downloadBytes,downloadTotalBytes);
             // A new download (state 1) gets its row here, so UpdateItem and RefreshMainForm find
-            // it; rows resumed from the table (state 0) have one already.
-            if (downloadState == 1)
+            // it; rows resumed from the table (state 0) have one already. Declining to restart one
+            // already listed adds nothing.
+            if (downloadState == 1 && !CalviMex.SysData.Download.WriteItem(fileName, downloadUrl, folderPath))
             {
-                CalviMex.SysData.Download.WriteItem(fileName, downloadUrl, folderPath);
+                return null;
             }
             // Downloading starts before the item is returned to the caller.
             downloader.DownLoad();
