@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using CalviMex;
 using GalmeRia;
 using Xunit;
@@ -63,11 +66,8 @@ namespace Tests
             byte[] body = Body(300000);
             using (TestServer server = Serve(body, 20))
             {
-                DownloadItem item = Add(GalmeRia.Task.Add("b.bin", server.Root + "b.bin", _folder, "", 1, false, 0, 1024));
-                WaitFor(() => item.dlClass.CurrentBytes > 0);
                 // As MainForm.OnClosing stops a running download; FormStopDownload waits for this.
-                item.dlClass.IsStop = true;
-                WaitFor(() => item.dlClass.State != 1);
+                StartThenPause(server, i => i.dlClass.IsStop = true);
 
                 DataRow row = Row("b.bin");
                 long done = (long)row["DownloadByte"];
@@ -104,12 +104,73 @@ namespace Tests
         }
 
         [Fact]
+        public void ReDownloadOfAPausedRowRunsToTheEnd()
+        {
+            byte[] body = Body(300000);
+            using (TestServer server = Serve(body, 20))
+            {
+                DownloadItem item = StartThenPause(server, i => Invoke(i, "pBoxStop_Click"));
+
+                AnswerMessageBoxesDuring("Yes", () => Invoke(item, "tsMenuItemReDownload_Click"));
+                WaitFor(() => item.dlClass.State >= 2);
+
+                Assert.Equal(2, item.dlClass.State);
+                Assert.Equal(body, File.ReadAllBytes(Path.Combine(_folder, "b.bin")));
+            }
+        }
+
+        [Fact]
+        public void EachSearchShowsJustTheRowsWhoseNameHoldsTheText()
+        {
+            using (FormDownload form = new FormDownload())
+            {
+                form.Show();
+                form.AddDownloadItem(new DownloadItem("a.bin", "http://127.0.0.1/a.bin", _folder, "", 2, true, 1, 1));
+                form.AddDownloadItem(new DownloadItem("C.bin", "http://127.0.0.1/C.bin", _folder, "", 2, true, 1, 1));
+                Func<string, string[]> search = text =>
+                {
+                    Control(form, "gTextBox1").Text = text;
+                    Invoke(form, "pBoxSearch_Click");
+                    return Control(form, "palList").Controls.OfType<DownloadItem>().Where(i => i.Visible).Select(i => i.FileName).ToArray();
+                };
+
+                Assert.Equal(new[] { "C.bin" }, search("c.B"));
+                Assert.Equal(new[] { "a.bin" }, search("A"));
+            }
+        }
+
+        [Fact]
         public void NewDownloadTakesFileNameFromAddress()
         {
             using (FormSetDownload form = new FormSetDownload("http://127.0.0.1/d/my%20file.zip?x=1"))
             {
                 Assert.Equal("my file.zip", form.txtFileName.Text);
             }
+        }
+
+        /// <summary>
+        /// Calls a click handler of the manager or of a row, as the user's click does.
+        /// </summary>
+        private static void Invoke(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        private static Control Control(Form form, string name)
+        {
+            return (Control)typeof(FormDownload).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Starts b.bin and pauses it by pause once its first bytes are in.
+        /// </summary>
+        private DownloadItem StartThenPause(TestServer server, Action<DownloadItem> pause)
+        {
+            DownloadItem item = Add(GalmeRia.Task.Add("b.bin", server.Root + "b.bin", _folder, "", 1, false, 0, 1024));
+            WaitFor(() => item.dlClass.CurrentBytes > 0);
+            pause(item);
+            WaitFor(() => item.dlClass.State != 1);
+            return item;
         }
 
         private DownloadItem Add(DownloadItem item)

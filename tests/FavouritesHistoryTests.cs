@@ -54,7 +54,7 @@ namespace Tests
                 key.SetValue("Favorites", favourites);
                 try
                 {
-                    CloseMessageBoxesDuring(MainMenuClass.ImportIECollection);
+                    AnswerMessageBoxesDuring("OK", MainMenuClass.ImportIECollection);
                 }
                 finally
                 {
@@ -113,6 +113,48 @@ namespace Tests
         }
 
         [Fact]
+        public void EmptyNameOfANewFolderGoesBackOnTheNewFolder()
+        {
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                add.Show();
+                TreeView tree = (TreeView)add.Controls.Find("treeView1", true)[0];
+                Click(add, "btnCreate");
+                TreeNode folder = tree.Nodes[0].Nodes.Cast<TreeNode>().Last();
+                string name = folder.Text;
+
+                // The label edit that Windows starts, ended with the name cleared, and the timer
+                // that follows the message.
+                Invoke(add, "treeView1_BeforeLabelEdit", tree, new NodeLabelEditEventArgs(folder));
+                AnswerMessageBoxesDuring("OK", () => Invoke(add, "treeView1_AfterLabelEdit", tree, new NodeLabelEditEventArgs(folder, "")));
+                Invoke(add, "timer_Tick", null, EventArgs.Empty);
+
+                Assert.Equal("收藏夹", tree.Nodes[0].Text);
+                Assert.Equal(name, folder.Text);
+            }
+        }
+
+        [Fact]
+        public void FolderNeverOpenedShowsItsStoredBookmarksWithTheOneAdded()
+        {
+            string folder = SysData.GetStringGuid();
+            SysData.Collection.Insert(folder, true, "", "", "News", _root);
+            SysData.Collection.Insert(SysData.GetStringGuid(), false, "Old", "http://old.test/", "", folder);
+            using (Form form = new Form())
+            {
+                CollectionTree panel = new CollectionTree();
+                form.Controls.Add(panel);
+                form.Show();
+                SysData.Collection.Insert(SysData.GetStringGuid(), false, "New", "http://new.test/", "", folder);
+
+                TreeView tree = (TreeView)Field(panel, "gtreeView");
+                TreeNode news = tree.Nodes["collection"].Nodes[0];
+                Invoke(panel, "gtreeView_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(news, MouseButtons.Left, 1, 0, 0));
+                Assert.Equal(new[] { "New", "Old" }, news.Nodes.Cast<DorsaVia.GTreeNode>().Select(n => n.Title).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
         public void DeletedSuggestionDoesNotComeBack()
         {
             // As a page's visit writes them; a long address is shown cut short with "...".
@@ -153,27 +195,14 @@ namespace Tests
                 Application.DoEvents();
                 TreeView tree = (TreeView)Field(history, "gtreeView");
                 TreeNode lastMonth = tree.Nodes["LastMonth"];
-                history.GetType().GetMethod("gtreeView_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(history, new object[] { tree, new TreeNodeMouseClickEventArgs(lastMonth, MouseButtons.Left, 1, 0, 0) });
+                Invoke(history, "gtreeView_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(lastMonth, MouseButtons.Left, 1, 0, 0));
                 Assert.Equal(new[] { "Last" }, lastMonth.Nodes.Cast<DorsaVia.GTreeNode>().Select(n => n.Title));
             }
         }
 
-        /// <summary>
-        /// Runs action while a timer closes each message box it shows, as a user's OK would.
-        /// </summary>
-        private static void CloseMessageBoxesDuring(Action action)
+        private static void Invoke(object owner, string handler, object sender, EventArgs e)
         {
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                        form.Close();
-                };
-                timer.Start();
-                action();
-            }
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { sender, e });
         }
 
         private static object Field(object owner, string name)

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using CalviMex;
 using DorsaVia;
 using Xunit;
@@ -85,6 +86,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ZoomCommandIsKeptForTheNextPage()
+        {
+            using (PageForm page = new PageForm(3))
+            {
+                page.Receive(3, MsgType.PageZoom, "150");
+
+                // DocumentCompleted sets each finished page to this zoom.
+                Assert.Equal(150, page.ZoomPer);
+            }
+        }
+
+        [Fact]
         public void CommandForAnotherTabIsIgnored()
         {
             using (PageForm page = new PageForm(3))
@@ -111,6 +124,11 @@ namespace Tests
             public void Receive(int id, MsgType type, string payload)
             {
                 CopyData(IntPtr.Zero, id, type, payload, m => DefWndProc(ref m));
+            }
+
+            public int ZoomPer
+            {
+                get { return ((GWebBrowser)typeof(subForm).GetField("_gbrowser", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this)).ZoomPer; }
             }
         }
 

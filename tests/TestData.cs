@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -78,6 +79,24 @@ namespace Tests
         public static List<ICollectionObserver> Observers()
         {
             return (List<ICollectionObserver>)typeof(CollectionInstance).GetField("_ObserverList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SysData.Collection);
+        }
+
+        /// <summary>
+        /// Runs action while a timer answers each message box it shows with the button of that
+        /// text, as a user would.
+        /// </summary>
+        public static void AnswerMessageBoxesDuring(string answer, Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                        form.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                };
+                timer.Start();
+                action();
+            }
         }
 
         /// <summary>

@@ -484,6 +484,10 @@ namespace CalviMex
             // the root ID.
             if (gnode.ID == parentid)
             {//相应父节点
+                // A folder whose children were never loaded takes no node: its first expand loads
+                // all of its rows, this one included. The root is loaded at start.
+                if (gnode != nodeCollection && gnode.Nodes.Count == 0)
+                    return true;
                 GTreeNode tnode = new GTreeNode();
                 tnode.IsCollection = true;
                 tnode.FolderName = foldername;

@@ -267,8 +267,9 @@ namespace CalviMex
 			mModifyTable.Rows.Add(dr1);
 			this.treeView1.SelectedNode.Nodes.Add(tn1);
 			this.treeView1.SelectedNode.ExpandAll();
-			// Editing starts right away, and a rename is written into OldFolder of this Create
-			// row.
+			// Editing starts right away on the new node, selected first, and a rename is written
+			// into OldFolder of this Create row.
+			this.treeView1.SelectedNode = tn1;
 			tn1.BeginEdit();
 		}
 		void ClearMenuItem_Click(object sender, EventArgs e)

@@ -478,8 +478,8 @@ namespace zenrilia
                     }
                     catch { 
                     }
-                    // This does not change _gbrowser.ZoomPer, so the next completed document is
-                    // set back to the ZoomPer value.
+                    // The tab keeps this zoom: the next completed document is set to it too.
+                    _gbrowser.ZoomPer = Percent;
                     ZoomClass.ChangeWebBrowserPercent(_gbrowser, Percent);
                     break;
                 case MsgType.SingleMode:

@@ -471,6 +471,7 @@ namespace GalmeRia
                 // The byte count is reset after the file is deleted and before the new thread
                 // starts.
                 dlClass.CurrentBytes = 0;
+                dlClass.IsStop = false;
                 DownLoad();
             }
         }

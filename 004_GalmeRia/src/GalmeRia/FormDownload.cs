@@ -169,8 +169,8 @@ namespace GalmeRia
         private void pBoxSearch_Click(object sender, EventArgs e)
         {
             int Count = palList.Controls.Count;
-            // The match ignores case. Items that already failed an earlier search stay hidden even
-            // if they match the new text; only an empty box shows everything again.
+            // The match ignores case: each search shows exactly the items whose name holds the
+            // text, and an empty box shows everything.
             if (!string.IsNullOrEmpty(gTextBox1.Text))
             {
                 for (int i = Count; i > 0; i--)
@@ -178,10 +178,7 @@ namespace GalmeRia
                     DownloadItem item = palList.Controls[i - 1] as DownloadItem;
                     if (item != null)
                     {
-                        if (!item.FileName.ToLower().Contains(gTextBox1.Text.ToLower()))
-                        {
-                            item.Visible = false;
-                        }
+                        item.Visible = item.FileName.ToLower().Contains(gTextBox1.Text.ToLower());
                     }
                 }
             }
