@@ -79,6 +79,14 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A GTreeView that a test has draw one node.
+        /// </summary>
+        private class TestTreeView : GTreeView
+        {
+            public void Draw(DrawTreeNodeEventArgs e) { OnDrawNode(e); }
+        }
+
         private static BoxForm ShowForm(out TestCaptionPanel panel)
         {
             BoxForm form = new BoxForm { StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(50, 60, 400, 300) };
@@ -148,6 +156,36 @@ namespace Tests
             {
                 Assert.Equal(new[] { topLeft, topRight, bottomRight, bottomLeft },
                     new[] { !path.IsVisible(1, 1), !path.IsVisible(38, 1), !path.IsVisible(38, 28), !path.IsVisible(1, 28) });
+            }
+        }
+
+        [Fact]
+        public void SideButtonPaintsWithItsRadius()
+        {
+            using (SideButton button = new SideButton { Size = new Size(40, 40) })
+            using (Bitmap square = new Bitmap(40, 40))
+            using (Bitmap round = new Bitmap(40, 40))
+            {
+                button.DrawToBitmap(square, button.ClientRectangle);
+                button.Radius = 12;
+                button.DrawToBitmap(round, button.ClientRectangle);
+                Assert.Equal(12, button.Radius);
+                // The pixel one in from the fill's top-left corner lies outside a corner of 12.
+                Assert.NotEqual(square.GetPixel(3, 3), round.GetPixel(3, 3));
+            }
+        }
+
+        [Fact]
+        public void TreeDrawsAHotFocusedNodeWithoutImages()
+        {
+            using (TestTreeView tree = new TestTreeView())
+            using (Bitmap bmp = new Bitmap(100, 20))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                GTreeNode node = new GTreeNode("node");
+                tree.Nodes.Add(node);
+                tree.Draw(new DrawTreeNodeEventArgs(g, node, new Rectangle(0, 0, 100, 20), TreeNodeStates.Focused | TreeNodeStates.Hot));
+                Assert.Same(node, tree.HotNode);
             }
         }
 

@@ -40,8 +40,9 @@ namespace DorsaVia
             Bitmap bmp = Bitmap.FromHbitmap(hbitmap);
 
             //释放
-            APIFunction.DeleteDC(hscrdc); //删除用过的对象
+            APIFunction.ReleaseDC(hWnd, hscrdc); //释放窗口DC
             APIFunction.DeleteDC(hmemdc); //删除用过的对象
+            APIFunction.DeleteObject(hbitmap); //FromHbitmap 已复制位图
 
             return bmp;
         }
@@ -78,6 +79,9 @@ namespace DorsaVia
                 13369376); //SRCCOPY：直接复制源区域
             graphics1.ReleaseHdc(GraphicsHdc);
             graph.ReleaseHdc(graph1Hdc);
+            graphics1.Dispose();
+            graph.Dispose();
+            APIFunction.DeleteDC(handle);
 
             return bmp;
         }
@@ -95,6 +99,8 @@ namespace DorsaVia
             // width and height.
             gh.CopyFromScreen(Rect.X, Rect.Y, 0, 0, Rect.Size);//设置截屏范围及起始点坐标
             Bitmap bb = new Bitmap(myImage);
+            gh.Dispose();
+            myImage.Dispose();
             return bb;
         }
 
@@ -121,6 +127,7 @@ namespace DorsaVia
             Image myImage = new Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height);//初始化
             Graphics g = Graphics.FromImage(myImage);//设置虚拟画布	
             g.CopyFromScreen(new Point(0, 0), new Point(0, 0), System.Windows.Forms.Screen.PrimaryScreen.Bounds.Size);//设置截屏范围及起始点坐标
+            g.Dispose();
             return myImage;
         }
         #endregion

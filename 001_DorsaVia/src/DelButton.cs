@@ -103,6 +103,7 @@ namespace DorsaVia {
                 }
                 SolidBrush brush = new SolidBrush(c);
                 graphics.FillPath(brush, gp);
+                brush.Dispose();
 
                 p = new Pen(Color.White, 1.0F);
                 graphics.DrawLine(p, clientRectangle.X + 2, clientRectangle.Y + 2, clientRectangle.Width - 2, clientRectangle.Height - 2);
@@ -114,6 +115,8 @@ namespace DorsaVia {
                 graphics.DrawLine(p, clientRectangle.X + 1, clientRectangle.Y + 1, clientRectangle.Width - 1, clientRectangle.Height - 1);
                 graphics.DrawLine(p, clientRectangle.X + clientRectangle.Width - 2, clientRectangle.Y + 1, clientRectangle.X + 1, clientRectangle.Y + clientRectangle.Height - 2);
             }
+            p.Dispose();
+            gp.Dispose();
         }
 
         private GraphicsPath CreatePath(Rectangle rect) {

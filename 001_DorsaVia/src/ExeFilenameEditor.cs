@@ -37,8 +37,9 @@ namespace DorsaVia
                 // Cancelling the dialog keeps the previous value.
                 if (fDialog.ShowDialog() == DialogResult.OK)
                 {
-                    return fDialog.FileName;
+                    value = fDialog.FileName;
                 }
+                fDialog.Dispose();
                 return value;
             }
             return value;

@@ -479,8 +479,8 @@ namespace DorsaVia
                     // native size of one control record. It must match what PtrToStructure reads
                     // into MIXERCONTROL below.
                     int sizeMixerControl = 152;
-                    // This buffer comes from the CoTaskMem allocator, and nothing in this method
-                    // releases it.
+                    // This buffer comes from the CoTaskMem allocator and is freed once the control
+                    // record has been read from it.
                     mlc.pamxctrl = Marshal.AllocCoTaskMem(sizeMixerControl);
 
                     mlc.cbStruct = Marshal.SizeOf(mlc);
@@ -501,6 +501,7 @@ namespace DorsaVia
                         BoolRet = true;
                         mxc = (MIXERCONTROL)Marshal.PtrToStructure(mlc.pamxctrl, typeof(MIXERCONTROL));
                     }
+                    Marshal.FreeCoTaskMem(mlc.pamxctrl);
                 }
             }
             return BoolRet;
@@ -613,6 +614,7 @@ namespace DorsaVia
                         BoolRet = true;
                     }
                 }
+                Marshal.FreeCoTaskMem(mcd.paDetails);
             }
             return BoolRet;
         }
@@ -656,6 +658,7 @@ namespace DorsaVia
 
                 //设置音量控制
                 mmRes = mixerSetControlDetails(_hmixer, ref mcd, MIXER_SETCONTROLDETAILSF_VALUE);
+                Marshal.FreeCoTaskMem(mcd.paDetails);
 
                 if (mmRes == MMSYSERR_NOERROR)
                 {
@@ -698,6 +701,7 @@ namespace DorsaVia
 
                 //设置静音
                 mmRes = mixerSetControlDetails(_hmixer, ref mcd, MIXER_SETCONTROLDETAILSF_VALUE);
+                Marshal.FreeCoTaskMem(mcd.paDetails);
 
                 if (mmRes == MMSYSERR_NOERROR)
                 {
@@ -736,6 +740,7 @@ namespace DorsaVia
                     MuteValue = mcb.fValue;
                     BoolRet = true;
                 }
+                Marshal.FreeCoTaskMem(mcd.paDetails);
             }
 
             return BoolRet;

@@ -48,7 +48,7 @@ namespace DorsaVia
         ///  获得或设置控件的边框颜色
         /// </summary>
         [Category("外观")]
-        [DefaultValue(typeof(Color), "#000000")]
+        [DefaultValue(typeof(Color), "RoyalBlue")]
         [Description("获得或设置控件的边框颜色")]
         public Color BorderColor
         {

@@ -115,6 +115,7 @@ namespace DorsaVia
                     }
 
                     pen.Dispose();
+                    g.Dispose();
                 }
                 m.Result = IntPtr.Zero;
                 // The window DC must be released for every successful GetWindowDC, including when

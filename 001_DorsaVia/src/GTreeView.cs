@@ -70,7 +70,7 @@ namespace DorsaVia
             Color backcolor2 = this.BackColor;     
             Color forecolor = this.ForeColor;
             bool isMouseEnter = false;
-            Image drawImage = this.ImageList.Images[e.Node.ImageIndex];
+            int drawImageIndex = e.Node.ImageIndex;
             if ((e.State & TreeNodeStates.Hot) == TreeNodeStates.Hot)
                  _HotNode = e.Node as GTreeNode;
             // The combined state is tested first so that a focused node under the mouse gets the
@@ -80,7 +80,7 @@ namespace DorsaVia
             {
                 backcolor1 = _SelectedBackColor1;
                 backcolor2 =_SelectedBackColor2;
-                drawImage = this.ImageList.Images[e.Node.SelectedImageIndex];
+                drawImageIndex = e.Node.SelectedImageIndex;
                 forecolor = Color.Orange;
             }
             else if ((e.State & TreeNodeStates.Hot) == TreeNodeStates.Hot)
@@ -94,7 +94,7 @@ namespace DorsaVia
             {
                 backcolor1 = _SelectedBackColor1;
                 backcolor2 = _SelectedBackColor2;
-                drawImage = this.ImageList.Images[e.Node.SelectedImageIndex];
+                drawImageIndex = e.Node.SelectedImageIndex;
                 forecolor = Color.White;
             }
             using (Brush b = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, backcolor1, backcolor2, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
@@ -114,13 +114,15 @@ namespace DorsaVia
             {
                 // The row is vertically centred on the font height. With a height of 20 and a font
                 // of 12, the icon sits at 3 and the text at 5.
-                e.Graphics.DrawImage(drawImage, e.Bounds.X + drawX, e.Bounds.Y
+                e.Graphics.DrawImage(this.ImageList.Images[drawImageIndex], e.Bounds.X + drawX, e.Bounds.Y
              + Convert.ToInt32((e.Bounds.Height - this.Font.GetHeight()) / 2 - 1));
                 // The text starts 19 pixels further right to leave room for the icon.
                 drawX = drawX + 19;
         }
-            e.Graphics.DrawString(e.Node.Text, this.Font, new SolidBrush(forecolor), e.Bounds.X + drawX, e.Bounds.Y
+            SolidBrush textBrush = new SolidBrush(forecolor);
+            e.Graphics.DrawString(e.Node.Text, this.Font, textBrush, e.Bounds.X + drawX, e.Bounds.Y
                  + Convert.ToInt32((e.Bounds.Height - this.Font.GetHeight()) / 2 + 1));  
+            textBrush.Dispose();
         }
     }
 }

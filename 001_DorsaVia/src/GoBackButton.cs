@@ -200,6 +200,7 @@ namespace DorsaVia
             // (14,13) to (22,6) and (22,19).
             g.DrawLine(pen, text.X + 14, text.Height / 2, text.Width - 14, text.Y + 6);
             g.DrawLine(pen, text.X + 14, text.Height / 2 - 1, text.Width - 14, text.Height - 7);
+            pen.Dispose();
         }
 
         /// <summary>

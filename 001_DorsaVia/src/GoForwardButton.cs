@@ -193,6 +193,7 @@ namespace DorsaVia
             Pen pen = new Pen(color, 3.0f);
             graphics.DrawLine(pen, re.Width - 14, re.Height / 2, re.X + 14, re.Y + 6);
             graphics.DrawLine(pen, re.Width - 14, re.Height / 2 - 1, re.X + 14, re.Height - 7);
+            pen.Dispose();
         }
 
         /// <summary>

@@ -197,6 +197,7 @@ namespace DorsaVia
             Pen pen = new Pen(line, 2);
             g.DrawLine(pen, text.X + 6, text.Height / 2, text.Width - 6, text.Y + 4);
             g.DrawLine(pen, text.X + 6, text.Height / 2, text.Width - 6, text.Height - 4);
+            pen.Dispose();
         }
 
         /// <summary>

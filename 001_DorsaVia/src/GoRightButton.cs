@@ -195,6 +195,7 @@ namespace DorsaVia
             // is (13,8) and the strokes go to (6,4) and (6,13).
             g.DrawLine(p, r.Width - 6, r.Height / 2, r.X + 6, r.Y + 4);
             g.DrawLine(p, r.Width - 6, r.Height / 2, r.X + 6, r.Height - 4);
+            p.Dispose();
         }
 
         /// <summary>

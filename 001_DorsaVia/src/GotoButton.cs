@@ -254,6 +254,7 @@ namespace DorsaVia
             Point point3 = new Point(x - 10, y + 6);
             Point[] points = new Point[] { point, point2, point3 };
             g.FillPolygon(brush, points);
+            brush.Dispose();
         }
 
         /// <summary>

@@ -229,6 +229,7 @@ namespace DorsaVia
             // The star is only filled, with no outline.
             graphics.FillPolygon(brush, pts);
             pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>

@@ -182,6 +182,7 @@ namespace DorsaVia
             g.DrawLine(p, rect.X + 2, rect.Y + 8, rect.X + 5, rect.Y + 8);
             g.DrawLine(p, rect.X + 2, rect.Y + 10, rect.X + 5, rect.Y + 10);
             g.DrawLine(p, rect.X + 2, rect.Y + 12, rect.X + 5, rect.Y + 12);
+            p.Dispose();
         }
 
         /// <summary>
@@ -257,12 +258,13 @@ namespace DorsaVia
                 brush.InterpolationColors = cb;
                 #endregion
 
+                int radius = _radius;
                 // The hover/pressed ring is stroked with a 3 px ForeColor pen on the unshrunk
                 // rect, so it lies outside the fill drawn next.
                 if (this.Enabled && (ControlState == eControlState.Hover || ControlState == eControlState.Pressed))
                 {
-                    // The ring always uses a radius of 10. The field is reset to 4 before the
-                    // fill, border and highlight are built, so those always use 4.
+                    // The ring always uses a radius of 10. The field is set back to Radius before
+                    // the fill, border and highlight are built, so those use Radius.
                     _radius = 10;
                     using (GraphicsPath pathFocus = CreatePath(rect, false))
                     {
@@ -273,7 +275,7 @@ namespace DorsaVia
                     }
                 }
 
-                _radius = 4;
+                _radius = radius;
                 // Fill, highlight and border are inset 2 px from the ring.
                 rect.Inflate(-2, -2);
                 #endregion

@@ -102,11 +102,10 @@ namespace DorsaVia
             if (_controlType == eControlType.Stop)//画“X”
             {
                 Rectangle rect = ClientRectangle;
-                // These pens and the brush are not disposed here, so each paint allocates new GDI
-                // objects.
                 Pen pen = new Pen(foreColor, 3);
                 g.DrawLine(pen, rect.X + 10, rect.Y + 8, rect.Width - 10, rect.Height - 8);
                 g.DrawLine(pen, rect.Width - 10, rect.Y + 8, rect.X + 10, rect.Height - 8);
+                pen.Dispose();
             }
             else
             {
@@ -117,6 +116,7 @@ namespace DorsaVia
                 rect.Inflate(-9, -7);
                 Pen pen = new Pen(foreColor, 3);
                 g.DrawArc(pen, rect.X - 1, rect.Y, rect.Width, rect.Height, 10, 270);
+                pen.Dispose();
                 SolidBrush brush = new SolidBrush(foreColor);
 
                 //画箭头
@@ -129,6 +129,7 @@ namespace DorsaVia
                 Point point3 = new Point(triRight, triTop + 3);
                 Point[] trianglePoints = { point1, point2, point3 };
                 g.FillPolygon(brush, trianglePoints);
+                brush.Dispose();
             }
         }
 

@@ -31,6 +31,7 @@ intptr_t CreateCompatibleDC(intptr_t hdc) { return 0; }
 intptr_t CreateCompatibleBitmap(intptr_t hdc, intptr_t nWidth, intptr_t nHeight) { return 0; }
 intptr_t SelectObject(intptr_t hdc, intptr_t hgdiobj) { return 0; }
 intptr_t DeleteDC(intptr_t hdc) { return 0; }
+intptr_t DeleteObject(intptr_t hObject) { return 0; }
 intptr_t BitBlt(intptr_t hdcDest, intptr_t nXDest, intptr_t nYDest, intptr_t nWidth, intptr_t nHeight,
                 intptr_t hdcSrc, intptr_t nXSrc, intptr_t nYSrc, intptr_t dwRop) { return 0; }
 
