@@ -74,6 +74,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SiteCountsEveryVisitWhateverThePageTitle()
+        {
+            // The address box lists sites by AccessCount; a page's title may change between visits.
+            SysData.History.WriteItem("Home", "http://a.test/");
+            SysData.History.WriteItem("Home", "http://a.test/");
+            SysData.History.WriteItem("Welcome", "http://a.test/");
+
+            DataTable site = SysData.Site.GetTable("");
+            Assert.Equal(1, site.Rows.Count);
+            Assert.Equal("Home", site.Rows[0]["Caption"]);
+            Assert.Equal(3, (int)site.Rows[0]["AccessCount"]);
+        }
+
+        [Fact]
         public void PausedDownloadReadsBackWithTheTypesAutoResumeCasts()
         {
             string folder = _dir + "downloads";

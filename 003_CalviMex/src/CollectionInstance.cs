@@ -103,9 +103,13 @@ namespace CalviMex
             // AccessTime sorts correctly as text.
             sqlstr.Append(DateTime.Now.ToString("s") + "','");
             sqlstr.Append((isfolder?1:0) + "') ");
-            DBHelper.ExecuteNonQuery(sqlstr.ToString());
+            if (!DBHelper.ExecuteNonQuery(sqlstr.ToString()))
+            {
+                return;
+            }
 
-            // Observers only hear of rows that got past the duplicate checks above.
+            // Observers only hear of rows that got past the duplicate checks above and that the
+            // database took.
             foreach (ICollectionObserver o in _ObserverList)
             {
                 o.AddCollection(id,isfolder,caption,address,foldername,parentid);

@@ -26,6 +26,7 @@ namespace CalviMex
                 // A missing key makes regKey null, and the NullReferenceException lands in the
                 // catch below, so the caller gets an empty string.
                 BrowserName = regKey.GetValue("").ToString();
+                regKey.Close();
             }
             catch
             {
@@ -34,9 +35,9 @@ namespace CalviMex
             if (!string.IsNullOrEmpty(BrowserName))
             {
                 // Keeps the text from the last backslash on, so the result starts with that
-                // backslash, and removes the %1 argument placeholder. If the value has no
-                // backslash, LastIndexOf gives -1 and Substring throws outside the try block.
-                BrowserName = BrowserName.Substring(BrowserName.LastIndexOf("\\")).Replace("%1", "");
+                // backslash, and removes the %1 argument placeholder. A value with no backslash
+                // is kept whole.
+                BrowserName = BrowserName.Substring(Math.Max(0, BrowserName.LastIndexOf("\\"))).Replace("%1", "");
             }
             return BrowserName;
         }

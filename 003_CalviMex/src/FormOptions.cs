@@ -112,9 +112,9 @@ namespace CalviMex
             SysSetHelper.Instance.IsCheckDefaultBrowser = this.cbRunCheckBrowser.Checked;
             SysSetHelper.Instance.IsAutoDownload = this.cbAutoDownload.Checked;
             SysSetHelper.Instance.DownloadTasks = (int) this.numDownload.Value;
-            // Item 1 is "IE下载" and item 0 starts with the soft name. If that name itself contains
-            // "IE", choosing item 0 also stores "IE".
-            if (this.cbbDownloadProgram.Text.Contains("IE"))
+            // Item 1 is "IE下载" and item 0 starts with the soft name, which may itself contain
+            // "IE", so the choice is read by its index.
+            if (this.cbbDownloadProgram.SelectedIndex == 1)
             {
                 SysSetHelper.Instance.DownloadProgram = "IE";
             }
@@ -147,6 +147,7 @@ namespace CalviMex
             {
                 this.txtFolder.Text = dialog.SelectedPath;
             }
+            dialog.Dispose();
         }
 
         private void btnSetDefaultBrowser_Click(object sender, EventArgs e)

@@ -64,9 +64,9 @@ namespace CalviMex
             {
                 sql = "Insert Into HistoryTable(Caption,Address,AccessTime,AccessCount) values('" + Escape(caption) + "','" + Escape(address) +"','"
                     + now.ToString("s") + "',1)";
-                SysData.Site.WriteItem(caption, address);
             }
             DBHelper.ExecuteNonQuery(sql);
+            SysData.Site.WriteItem(caption, address);
             dt.Dispose();
         }
 

@@ -68,7 +68,7 @@ namespace CalviMex
                 {
                     sqlStr = " Update SiteTable Set AccessTime='" + accessTime.ToString("s") + "'";
                     sqlStr += ",AccessCount=AccessCount+1 ";
-                    sqlStr += " Where Caption='" + SysData.SqlText(caption) + "' and Address='" + SysData.SqlText(address) + "'";
+                    sqlStr += " Where Address='" + SysData.SqlText(address) + "'";
                 }
                 else
                 {
