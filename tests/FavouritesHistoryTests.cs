@@ -14,7 +14,8 @@ namespace Tests
     /// <summary>
     /// Favourites and the address box through their real controls on a fresh database: the import
     /// of the Internet Explorer favourites folder, the favourites bar following the changes made
-    /// through its dialogs and menu, and a suggestion deleted from the address box.
+    /// through its dialogs and menu, the folders made, renamed and deleted in the add dialog, the
+    /// favourites panel and its menus, and a suggestion deleted from the address box.
     /// </summary>
     public class FavouritesHistoryTests : IDisposable
     {
@@ -135,6 +136,104 @@ namespace Tests
         }
 
         [Fact]
+        public void FolderMadeBeforeADeclinedReplaceCanStillBeDeleted()
+        {
+            SysData.Collection.WriteItem(false, "Daily", "http://daily.test/", "", _root);
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                TreeView tree = ShowFolders(add);
+                Click(add, "btnCreate");
+                TreeNode folder = tree.SelectedNode;
+                // OK on the root, where Daily already is, declining to replace it; the dialog stays
+                // open, and the new folder is deleted before the next OK.
+                tree.SelectedNode = tree.Nodes[0];
+                AnswerMessageBoxesDuring("No", () => Click(add, "btnSure"));
+                tree.SelectedNode = folder;
+                DeleteSelectedFolder(add);
+                AnswerMessageBoxesDuring("No", () => Click(add, "btnSure"));
+            }
+            Assert.Empty(StoredFolders());
+        }
+
+        [Fact]
+        public void OkWithoutACaptionKeepsTheDialogOpen()
+        {
+            using (FormAddCollection add = new FormAddCollection(true, "", "http://daily.test/"))
+            {
+                bool open = false;
+                add.Shown += delegate
+                {
+                    AnswerMessageBoxesDuring("OK", () => Click(add, "btnSure"));
+                    add.BeginInvoke((Action)delegate { open = add.Visible; Click(add, "btnCancel"); });
+                };
+                add.ShowDialog();
+                Assert.True(open);
+            }
+        }
+
+        [Fact]
+        public void RightClickedFolderIsTheOneDeleted()
+        {
+            AddFolder("News", _root);
+            AddFolder("Old", _root);
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                TreeView tree = ShowFolders(add);
+                // News is selected by a left click, then the menu is opened on Old by a right click.
+                tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                Invoke(add, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0].Nodes[1], MouseButtons.Right, 1, 0, 0));
+                DeleteSelectedFolder(add);
+                Click(add, "btnSure");
+            }
+            Assert.Equal(new[] { "News|" + _root }, StoredFolders());
+        }
+
+        [Fact]
+        public void DeletedFolderIsNotAnotherOfTheSameName()
+        {
+            AddNewsTwice();
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                TreeView tree = ShowFolders(add);
+                tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
+                DeleteSelectedFolder(add);
+                Click(add, "btnSure");
+            }
+            Assert.Equal(new[] { "News|" + _root, "Old|" + _root }, StoredFolders());
+        }
+
+        [Fact]
+        public void RenamedFolderIsNotAnotherOfTheSameName()
+        {
+            string old = AddNewsTwice();
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                TreeView tree = ShowFolders(add);
+                TreeNode news = tree.Nodes[0].Nodes[1].Nodes[0];
+                tree.SelectedNode = news;
+                Invoke(add, "treeView1_BeforeLabelEdit", tree, new NodeLabelEditEventArgs(news));
+                Invoke(add, "treeView1_AfterLabelEdit", tree, new NodeLabelEditEventArgs(news, "World"));
+                Click(add, "btnSure");
+            }
+            Assert.Equal(new[] { "News|" + _root, "Old|" + _root, "World|" + old }, StoredFolders());
+        }
+
+        [Fact]
+        public void DeletedSubfolderStaysOutWhenItsParentIsClicked()
+        {
+            AddFolder("B", AddFolder("A", _root));
+            using (FormAddCollection add = new FormAddCollection(true, "Daily", "http://daily.test/"))
+            {
+                TreeView tree = ShowFolders(add);
+                TreeNode a = tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = a.Nodes[0];
+                DeleteSelectedFolder(add);
+                Invoke(add, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(a, MouseButtons.Left, 1, 0, 0));
+                Assert.Empty(a.Nodes);
+            }
+        }
+
+        [Fact]
         public void FolderNeverOpenedShowsItsStoredBookmarksWithTheOneAdded()
         {
             string folder = SysData.GetStringGuid();
@@ -151,6 +250,29 @@ namespace Tests
                 TreeNode news = tree.Nodes["collection"].Nodes[0];
                 Invoke(panel, "gtreeView_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(news, MouseButtons.Left, 1, 0, 0));
                 Assert.Equal(new[] { "New", "Old" }, news.Nodes.Cast<DorsaVia.GTreeNode>().Select(n => n.Title).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void BookmarkMenuFollowsTheBookmarkUnderThePointer()
+        {
+            AddFolder("News", _root);
+            SysData.Collection.WriteItem(false, "Home", "http://home.test/", "", _root);
+            using (Form form = new Form())
+            {
+                CollectionTree panel = new CollectionTree();
+                form.Controls.Add(panel);
+                form.Show();
+                TreeView tree = (TreeView)Field(panel, "gtreeView");
+                TreeNode[] nodes = tree.Nodes["collection"].Nodes.Cast<TreeNode>().ToArray();
+                TreeNode home = nodes.Single(n => n.Text == "Home");
+
+                // The folder is selected by a left click, then the pointer moves onto Home for
+                // the right click that opens the bookmark's menu.
+                tree.SelectedNode = nodes.Single(n => n.Text == "News");
+                Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, home.Bounds.X + 5, home.Bounds.Y + 5, 0));
+                Invoke(panel, "contextMenuStrip3_Opening", null, new System.ComponentModel.CancelEventArgs());
+                Assert.True(((ToolStripMenuItem)Field(panel, "MenuItemOpenCollect")).Enabled);
             }
         }
 
@@ -213,6 +335,46 @@ namespace Tests
         private static void Click(Form form, string button)
         {
             ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        private static string AddFolder(string name, string parent)
+        {
+            string id = SysData.GetStringGuid();
+            SysData.Collection.Insert(id, true, "", "", name, parent);
+            return id;
+        }
+
+        /// <summary>
+        /// Stores News in the root, then Old with a News of its own; returns Old's id.
+        /// </summary>
+        private string AddNewsTwice()
+        {
+            AddFolder("News", _root);
+            string old = AddFolder("Old", _root);
+            AddFolder("News", old);
+            return old;
+        }
+
+        private static TreeView ShowFolders(FormAddCollection add)
+        {
+            add.Show();
+            return (TreeView)add.Controls.Find("treeView1", true)[0];
+        }
+
+        /// <summary>
+        /// The delete item of the folder menu, confirmed.
+        /// </summary>
+        private static void DeleteSelectedFolder(FormAddCollection add)
+        {
+            AnswerMessageBoxesDuring("Yes", () => Invoke(add, "DelMenuItem_Click", null, EventArgs.Empty));
+        }
+
+        /// <summary>
+        /// Each stored folder as "name|parent id", by name.
+        /// </summary>
+        private static string[] StoredFolders()
+        {
+            return SysData.Collection.GetTable("IsFolder=1", "FolderName, ParentId").Rows.Cast<DataRow>().Select(r => r["FolderName"] + "|" + r["ParentId"]).ToArray();
         }
     }
 }

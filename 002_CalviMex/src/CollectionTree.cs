@@ -120,6 +120,7 @@ namespace CalviMex
         {
             if (gnode.IsExpanded)
             {
+                gnode.RefreshText();
                 foreach (GTreeNode node in gnode.Nodes)
                     RefreshNodes(node);
             }

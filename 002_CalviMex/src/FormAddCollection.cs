@@ -108,12 +108,15 @@ namespace CalviMex
 
         void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            // A node with no children is queried again on each click. Every row found is added to
-            // both the tree and the change table, so a folder can appear in them twice.
-            if (e.Node.Nodes.Count == 0)
+            // A node with no children is queried only while the change table holds no row of its
+            // children, so a subfolder deleted here is not loaded back into the tree and the table.
+            if (e.Node.Nodes.Count == 0 && mModifyTable.Select("ParentId='" + e.Node.Tag + "'").Length == 0)
             {
                 LoadNode(e.Node.Tag.ToString(), e.Node);
             }
+            // A right click selects the node too, so that its menu acts on it.
+            if (e.Button == MouseButtons.Right)
+                treeView1.SelectedNode = e.Node;
             if (e.Button == MouseButtons.Left)
             {
                 if (e.Node.IsExpanded == true)
@@ -289,9 +292,9 @@ namespace CalviMex
 			{
 				foreach (DataRow dr in this.mModifyTable.Rows)
 				{
-					// Rows are matched by folder name rather than ID, so when names repeat, only
-					// the first match is changed.
-					if (dr["OldFolder"].ToString() == this.treeView1.SelectedNode.Text)
+					// Rows are matched by ID, so a folder whose name repeats elsewhere is not
+					// mistaken for this one.
+					if (dr["ID"].ToString() == this.treeView1.SelectedNode.Tag.ToString())
 					{
 						if (dr["EditState"].ToString() == "Create")
 						{
@@ -307,7 +310,7 @@ namespace CalviMex
 						break;
 					}
 				}
-				this.treeView1.Nodes.Remove(this.treeView1.SelectedNode);
+				this.treeView1.SelectedNode.Remove();
 			}
 		}
 		
@@ -341,9 +344,9 @@ namespace CalviMex
 				return;
 			}
 			foreach (DataRow dr in mModifyTable.Rows){
-				// Matching on CurrentFolder as well lets a folder that was already renamed be
-				// renamed again.
-				if (dr["OldFolder"].ToString() == this.beforeLabelText.Trim() || dr["CurrentFolder"].ToString() == beforeLabelText.Trim()){
+				// Matching on the ID finds this folder's row whatever its name, also when it was
+				// already renamed or its name repeats elsewhere.
+				if (dr["ID"].ToString() == e.Node.Tag.ToString()){
 					if (dr["EditState"].ToString() == "Create"){
 						dr["OldFolder"] = e.Label.Trim();
 					}else{
