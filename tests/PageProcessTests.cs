@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using CalviMex;
 using DorsaVia;
 using Xunit;
@@ -13,7 +14,8 @@ namespace Tests
 {
     /// <summary>
     /// The page process zenrilia.exe: the site icon download, the start from the main window's
-    /// arguments and the commands that the main window sends by WM_COPYDATA.
+    /// arguments, the commands that the main window sends by WM_COPYDATA and the download check
+    /// of a link.
     /// </summary>
     public class PageProcessTests : IDisposable
     {
@@ -98,6 +100,19 @@ namespace Tests
         }
 
         [Fact]
+        public void LinkWhoseServerAnswersAnErrorIsLeftToTheBrowser()
+        {
+            using (TestServer site = new TestServer(path => null))
+            using (PageForm page = new PageForm(3))
+            {
+                WebBrowserNavigatingEventArgs e = new WebBrowserNavigatingEventArgs(new Uri(site.Root + "gone.zip"), "");
+                page.Navigating(e);
+
+                Assert.False(e.Cancel);
+            }
+        }
+
+        [Fact]
         public void CommandForAnotherTabIsIgnored()
         {
             using (PageForm page = new PageForm(3))
@@ -124,6 +139,14 @@ namespace Tests
             public void Receive(int id, MsgType type, string payload)
             {
                 CopyData(IntPtr.Zero, id, type, payload, m => DefWndProc(ref m));
+            }
+
+            /// <summary>
+            /// The browser's Navigating, which Mono's WebBrowser never raises.
+            /// </summary>
+            public void Navigating(WebBrowserNavigatingEventArgs e)
+            {
+                typeof(subForm).GetMethod("_gbrowser_Navigating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, new object[] { null, e });
             }
 
             public int ZoomPer

@@ -184,7 +184,18 @@ namespace zenrilia
             HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create(e.Url);
             // This sends a separate blocking GET on the UI thread before the browser makes its own
             // request. Only the content type is read, not the body.
-            using (HttpWebResponse response = (HttpWebResponse)webrequest.GetResponse())
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)webrequest.GetResponse();
+            }
+            catch (WebException)
+            {
+                // An error status or no answer leaves the address to the browser, which shows
+                // its own page for it.
+                return;
+            }
+            using (response)
             {
                 //要下载的文件
                 if (response.ContentType == "application/octet-stream" || response.ContentType == "application/x-zip-compressed" || response.ContentType == "application/zip")
@@ -308,6 +319,8 @@ namespace zenrilia
 
             try
             {
+                // Detached first, so that one handler stays however many documents complete.
+                _gbrowser.Navigating -= new WebBrowserNavigatingEventHandler(_gbrowser_Navigating);
                 _gbrowser.Navigating += new WebBrowserNavigatingEventHandler(_gbrowser_Navigating);
             }
             catch (Exception ex)

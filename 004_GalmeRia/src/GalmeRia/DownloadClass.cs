@@ -172,11 +172,12 @@ namespace GalmeRia
             // Data goes into a ".own" temp file, which is renamed only after the whole body has
             // been read.
             string tmpPath = FolderPath + "\\" + FileName+".own";
+            FileStream fStream = null;
+            HttpWebResponse wResponse = null;
             try
             {
                 HttpWebRequest wRequest = (HttpWebRequest)HttpWebRequest.Create(DownloadUrl);
                 long startBytes = 0;
-                FileStream fStream;
                 if (File.Exists(tmpPath))
                 {
                     // An existing temp file is resumed: its length is the byte offset requested
@@ -193,10 +194,8 @@ namespace GalmeRia
                 // The count starts from what the temp file holds, which the stored count may not
                 // match (a task deleted and added again, or a temp file removed).
                 CurrentBytes = startBytes;
-                // The cast limits the resume offset to int, so partial files of 2 GB or more
-                // cannot be resumed correctly.
-                wRequest.AddRange((int)startBytes);
-                HttpWebResponse wResponse = (HttpWebResponse)wRequest.GetResponse();
+                wRequest.AddRange(startBytes);
+                wResponse = (HttpWebResponse)wRequest.GetResponse();
                 if (startBytes == 0)
                 {
                     TotalBytes = wResponse.ContentLength;
@@ -229,8 +228,7 @@ namespace GalmeRia
                 FileSize = CalculateFileSize(TotalBytes);
                 if (_ProGressBar != null)
                 {
-                    // ProgressBar takes int values, so sizes above int.MaxValue overflow here.
-                    SetUI(delegate { _ProGressBar.Maximum = (int)TotalBytes; });
+                    SetUI(delegate { _ProGressBar.Maximum = ProgressValue(TotalBytes); });
                 }
                 System.IO.Stream Stream = wResponse.GetResponseStream();
                 byte[] downBuffer = new byte[1024];
@@ -250,7 +248,7 @@ namespace GalmeRia
                     fStream.Write(downBuffer, 0, iByteSize);
                     if (_ProGressBar != null)
                     {
-                        SetUI(delegate { _ProGressBar.Value = (int)CurrentBytes; });
+                        SetUI(delegate { _ProGressBar.Value = ProgressValue(CurrentBytes); });
                     }
                     iByteSize = Stream.Read(downBuffer, 0, downBuffer.Length);
                     string gsdx = CalculateFileSize(CurrentBytes);
@@ -262,7 +260,7 @@ namespace GalmeRia
                         Ssjd = CalculateFileSize(perSecond);
                         //剩余多少秒
 
-                        int SY = ((int)TotalBytes - (int)CurrentBytes) / (int)perSecond;
+                        int SY = (int)((TotalBytes - CurrentBytes) / perSecond);
                         if (SY <= 0)
                         {
                             sysfz = "未知";
@@ -307,6 +305,12 @@ namespace GalmeRia
                         return;
                     }
                 }
+                // A dropped connection can end the body early too: fewer bytes than announced is a
+                // failure, not a whole file.
+                if (CurrentBytes < TotalBytes)
+                {
+                    throw new IOException("连接在文件下载完之前断开");
+                }
                 wResponse.Close();
                 fStream.Close();
                 Stream.Close();
@@ -323,6 +327,15 @@ namespace GalmeRia
             }
             catch (Exception ex)
             {
+                // The temp file and the connection are let go, so a retry can open them again.
+                if (fStream != null)
+                {
+                    fStream.Close();
+                }
+                if (wResponse != null)
+                {
+                    wResponse.Close();
+                }
                 SetUI(delegate { _Lab.Text = "下载错误:" + ex.Message; });
                 IsOver = false;
                 // Failures keep CurrentBytes and the temp file, so a retry resumes from the
@@ -348,6 +361,14 @@ namespace GalmeRia
             {
                 set();
             }
+        }
+        /// <summary>
+        /// A byte count as a progress bar value. ProgressBar takes int, so for a total above
+        /// int.MaxValue both the total and the count go in KB.
+        /// </summary>
+        public int ProgressValue(long Bytes)
+        {
+            return (int)(TotalBytes > int.MaxValue ? Bytes / 1024 : Bytes);
         }
         /// <summary>
         /// 计算文件的大小

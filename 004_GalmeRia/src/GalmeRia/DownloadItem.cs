@@ -141,8 +141,8 @@ namespace GalmeRia
                     labOpen.Visible = false;
                     labOpenDir.Visible = false;
                    
-                    progressBar1.Maximum = (int)dlClass.TotalBytes;
-                    progressBar1.Value = (int)dlClass.CurrentBytes;
+                    progressBar1.Maximum = dlClass.ProgressValue(dlClass.TotalBytes);
+                    progressBar1.Value = dlClass.ProgressValue(dlClass.CurrentBytes);
                     this.pBoxStop.Visible = true;
                     this.pBoxStop.Image = CalviMex.Properties.Resources.start;
                     this.pboxOver.Visible = true;
@@ -156,8 +156,8 @@ namespace GalmeRia
                     labOpen.Visible = false;
                     labOpenDir.Visible = false;
                  
-                    progressBar1.Maximum = (int)dlClass.TotalBytes;
-                    progressBar1.Value = (int)dlClass.CurrentBytes;
+                    progressBar1.Maximum = dlClass.ProgressValue(dlClass.TotalBytes);
+                    progressBar1.Value = dlClass.ProgressValue(dlClass.CurrentBytes);
                     this.pBoxStop.Visible = true;
                     this.pBoxStop.Image = CalviMex.Properties.Resources.stop;
                     this.pboxOver.Visible = true;
@@ -178,7 +178,7 @@ namespace GalmeRia
                     labOpen.Visible = true;
                     labOpenDir.Visible = true;
                     this.Refresh();
-                    progressBar1.Maximum = (int)dlClass.TotalBytes;
+                    progressBar1.Maximum = dlClass.ProgressValue(dlClass.TotalBytes);
                     // A finished row always shows a full bar, whatever CurrentBytes holds.
                     progressBar1.Value = progressBar1.Maximum;
                     this.pBoxStop.Visible = false;
@@ -193,8 +193,8 @@ namespace GalmeRia
                     labOpen.Visible = false;
                     labOpenDir.Visible = false;
                  
-                    progressBar1.Maximum = (int)dlClass.TotalBytes;
-                    progressBar1.Value = (int)dlClass.CurrentBytes;
+                    progressBar1.Maximum = dlClass.ProgressValue(dlClass.TotalBytes);
+                    progressBar1.Value = dlClass.ProgressValue(dlClass.CurrentBytes);
                     this.pBoxStop.Visible = false;
                     this.pboxOver.Visible = true;
                     this.pboxOver.Image = CalviMex.Properties.Resources.error;
@@ -426,8 +426,10 @@ namespace GalmeRia
         /// <summary>
         /// 删除文件
         /// </summary>
-        private void DeleteFile()
+        private bool DeleteFile()
         {
+            // A download still running holds the ".own" file open, so it is stopped first.
+            StopThread();
             // The path is folder plus backslash plus name. The same form is used by open, extract
             // and properties.
             string filepath = dlClass.FolderPath + "\\" + dlClass.FileName;
@@ -440,11 +442,11 @@ namespace GalmeRia
                 catch
                 {
                     MessageBox.Show("文件删除失败!");
-                    return;
+                    return false;
                 }
             }
             // Removes the ".own" file kept beside the download. When the main file cannot be
-            // deleted, the method returns before this, and the ".own" file stays.
+            // deleted, the method returns false before this, and the ".own" file stays.
             if (System.IO.File.Exists(filepath + ".own"))
             {
                 try
@@ -454,7 +456,23 @@ namespace GalmeRia
                 catch
                 {
                     MessageBox.Show("文件删除失败!");
+                    return false;
                 }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Stops the download thread if it still runs and waits for its end, so that no second
+        /// thread and no deletion meets it at the file. It reports its state through Invoke, so
+        /// messages are pumped meanwhile.
+        /// </summary>
+        private void StopThread()
+        {
+            dlClass.IsStop = true;
+            while (_Thread != null && !_Thread.Join(10))
+            {
+                Application.DoEvents();
             }
         }
         #endregion
@@ -466,7 +484,8 @@ namespace GalmeRia
         {
             if (MessageBox.Show("重新下载会删除已下载的文件，是否继续？", "提醒信息", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                DeleteFile();
+                if (!DeleteFile())
+                    return;
                 ShowState = 1;
                 // The byte count is reset after the file is deleted and before the new thread
                 // starts.
@@ -491,7 +510,7 @@ namespace GalmeRia
                     // Only the folder is checked. The file itself may still be absent.
                     if (Directory.Exists(dlClass.FolderPath))
                     {
-                        Process.Start(value, dlClass.FolderPath + "\\" + dlClass.FileName);
+                        Process.Start(value, "\"" + dlClass.FolderPath + "\\" + dlClass.FileName + "\"");
                     }
                     else
                     {
@@ -577,6 +596,7 @@ namespace GalmeRia
             {
                 // Only a paused row restarts. Each start creates a new thread through DownLoad.
                 ShowState = 1;
+                StopThread();
                 dlClass.IsStop = false;
                 DownLoad();
             }
@@ -609,6 +629,7 @@ namespace GalmeRia
                     objRequest = (HttpWebRequest)HttpWebRequest.Create(valTemp);
                     objResponse = (HttpWebResponse)objRequest.GetResponse();
                     contentType = objResponse.ContentType;
+                    objResponse.Close();
                 }
                 catch { }
                 // The comparison is exact, so "text/html" without this charset, or with another
@@ -665,6 +686,7 @@ namespace GalmeRia
             {
                 // Toggles between paused and downloading. States 2 and 3 do nothing here.
                 ShowState = 1;
+                StopThread();
                 dlClass.IsStop = false;
                 this.DownLoad();
             }
