@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -133,6 +134,41 @@ namespace Tests
             Assert.Equal(kept ? tabs : 0, SysShare.PageLabelList.Count);
             Assert.Equal(kept ? tabs : 0, SysShare.exeList.Count);
             WaitFor(() => pages.All(p => Running(p) == kept));
+        }
+
+        [Fact]
+        public void ClosingIsCancelledWhenARunningDownloadIsNotStopped()
+        {
+            _host.Open();
+            SysShare.AddWebBrowser("about:blank");
+            _answer = "OK";
+            string folder = Path.Combine(Path.GetTempPath(), "h18close_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // The user closes the stop dialog instead of waiting for the download to stop.
+            _messageBoxAnswerer.Tick += delegate
+            {
+                foreach (Form stop in Application.OpenForms.OfType<GalmeRia.FormStopDownload>().ToArray())
+                {
+                    stop.Close();
+                }
+            };
+            using (TestServer server = new TestServer(path => new byte[100000], 1000))
+            {
+                GalmeRia.DownloadItem item = GalmeRia.Task.Add("slow.bin", server.Root + "slow.bin", folder, "", 1, false, 0, 1024);
+                CancelEventArgs closing = new CancelEventArgs();
+
+                typeof(MainForm).GetMethod("OnClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Window, new object[] { closing });
+
+                Assert.Equal(new[] { "暂停下载任务失败！" }, _questions);
+                Assert.True(closing.Cancel);
+                Assert.Equal(2, SysShare.PageLabelList.Count);
+                Assert.All(SysShare.exeList, e => Assert.True(Running(Pid(e))));
+                // The download, told to stop, stores its pause before its data folder goes.
+                WaitFor(() => item.dlClass.State != 1);
+                GalmeRia.Task.DownloadItemList.Remove(item);
+                item.Dispose();
+            }
+            Directory.Delete(folder, true);
         }
 
         [Theory]

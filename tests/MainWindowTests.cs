@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CalviMex;
 using DorsaVia;
@@ -11,7 +13,7 @@ namespace Tests
 {
     /// <summary>
     /// SysShare's tab rules through the real main window: its TitleBar, its MainPanel and one
-    /// page process (zenrilia.exe) per tab.
+    /// page process (zenrilia.exe) per tab; and its address box with the suggestion list.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -87,6 +89,131 @@ namespace Tests
             AssertInStep();
             WaitFor(() => !Running(pid));
             Assert.True(Running(Pid(SysShare.exeList[0])));
+        }
+
+        [Fact]
+        public void TabOpenedAfterABlankPageTabBecomesCurrent()
+        {
+            // A blank-page tab has a label but no page process.
+            SysShare.AddWebBrowser("空白页");
+            SysShare.AddWebBrowser("about:blank");
+
+            Assert.Equal(3, SysShare.PageLabelList.Count);
+            Assert.Same(SysShare.exeList[1], SysShare.CurrentExe);
+            Assert.Equal(new[] { false, true }, SysShare.exeList.Select(e => e.IsCurrent));
+        }
+
+        [Fact]
+        public void NewTabWithoutHomePageOrStartPageOpensABlankPage()
+        {
+            // No home page is set, and the registry the tests run with holds no Internet Explorer
+            // start page.
+            SysSetHelper.Instance.DefaultUrl = "";
+
+            // As the tab bar's add button opens a tab.
+            SysShare.AddWebBrowser(null);
+
+            Assert.Equal(2, SysShare.PageLabelList.Count);
+            Assert.Equal("about:blank", SysSetHelper.Instance.DefaultUrl);
+            Assert.Equal("加载about:blank", SysShare.LoadStateStr.Text);
+            AssertInStep();
+        }
+
+        [Fact]
+        public void TypedCharacterFiltersTheSuggestions()
+        {
+            SysData.History.WriteItem("Alpha", "http://alpha.test/");
+            SysData.History.WriteItem("Beta", "http://beta.test/");
+
+            Type(SysShare.navigateBar.URL, 'b');
+
+            Assert.Equal(new[] { "http://beta.test/" }, Suggestions(SysShare.navigateBar.URL));
+        }
+
+        [Fact]
+        public void AddressBoxOfTheNextWindowShowsItsSuggestions()
+        {
+            SysData.History.WriteItem("Beta", "http://beta.test/");
+            Type(SysShare.navigateBar.URL, 'b');
+
+            // The first window and its address box are disposed, as at the end of the program.
+            _host.Open();
+            SysData.History.WriteItem("Beta", "http://beta.test/");
+            Type(SysShare.navigateBar.URL, 'b');
+
+            Assert.Equal(new[] { "http://beta.test/" }, Suggestions(SysShare.navigateBar.URL));
+        }
+
+        [Fact]
+        public void ClickedSuggestionPutsItsWholeAddressInTheBox()
+        {
+            // Shown cut short with "...".
+            string longAddress = "http://www." + new string('w', 80) + ".test/";
+            SysData.History.WriteItem("Long", longAddress);
+            WebAddressBox box = SysShare.navigateBar.URL;
+            Type(box, 'w');
+
+            Raise(Items(box).Single(i => i.Visible), "OnClick", EventArgs.Empty);
+
+            Assert.Equal(longAddress, box.txtAddress.Text);
+            Assert.Empty(Suggestions(box));
+        }
+
+        [Fact]
+        public void AddressThatFitsIsShownWhole()
+        {
+            // The list is shown once, which gives its entries their width.
+            SysData.History.WriteItem("X", "http://x.test/");
+            WebAddressBox box = SysShare.navigateBar.URL;
+            Type(box, 'x');
+            WebAddressItem item = Items(box)[0];
+            Label label = Label(item);
+            // Wider than Width - 100, so measured letter by letter, but narrower than Width - 70.
+            string address = "http://";
+            using (Graphics g = item.CreateGraphics())
+            {
+                while (g.MeasureString(address, label.Font).ToSize().Width <= item.Width - 100)
+                {
+                    address += "w";
+                }
+                Assert.True(g.MeasureString(address, label.Font).ToSize().Width < item.Width - 70);
+            }
+
+            SysData.History.WriteItem("Fits", address + "/");
+            Type(box, 'w');
+
+            Assert.Equal(address + "/", Label(Items(box).Single(i => i.Visible)).Text);
+        }
+
+        private static Label Label(WebAddressItem item)
+        {
+            return (Label)typeof(WebAddressItem).GetField("labAddress", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item);
+        }
+
+        /// <summary>
+        /// Types c over the whole address, as a click into the box selects it, the way Windows
+        /// delivers a key: KeyDown, then the character.
+        /// </summary>
+        private static void Type(WebAddressBox box, char c)
+        {
+            box.txtAddress.SelectAll();
+            Raise(box.txtAddress, "OnKeyDown", new KeyEventArgs((Keys)char.ToUpper(c)));
+            box.txtAddress.SelectedText = c.ToString();
+            Application.DoEvents();
+        }
+
+        private static WebAddressItem[] Items(WebAddressBox box)
+        {
+            Form list = (Form)typeof(WebAddressBox).GetField("frmDropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            return list.Controls.OfType<WebAddressItem>().ToArray();
+        }
+
+        /// <summary>
+        /// The addresses the box's drop-down list shows, top first.
+        /// </summary>
+        private static string[] Suggestions(WebAddressBox box)
+        {
+            return Items(box).Where(i => i.Visible).OrderBy(i => i.Top).Select(i => i.Address).ToArray();
         }
 
         /// <summary>

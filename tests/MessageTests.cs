@@ -60,21 +60,45 @@ namespace Tests
             Assert.Equal("加载http://127.0.0.1:1/new.html", SysShare.LoadStateStr.Text);
         }
 
-        [Fact]
-        public void ScriptErrorIsListedInTheErrorWindow()
+        [Theory]
+        [InlineData("http://127.0.0.1/e.html", "'x' 未定义")]
+        [InlineData("e.html", "'x' 未定义")]            // a relative source
+        [InlineData("http://127.0.0.1/e.html", "缺少 ';'")]
+        public void ScriptErrorIsListedInTheErrorWindow(string source, string description)
         {
             ScriptErrorManager.Instance.ShowWindow();
 
             // As subForm.Window_Error builds it: address, description, line.
-            _form.Receive(_id, MsgType.Message_ScriptError, "http://127.0.0.1/e.html@End@'x' 未定义@End@12@End@");
+            _form.Receive(_id, MsgType.Message_ScriptError, source + "@End@" + description + "@End@12@End@");
 
             ListView list = (ListView)Application.OpenForms.OfType<FormScriptError>().Single().Controls.Find("listView1", true)[0];
             ListViewItem last = list.Items[list.Items.Count - 1];
-            Assert.Equal(new[] { "http://127.0.0.1/e.html", "12", "'x' 未定义" }, last.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            Assert.Equal(new[] { source, "12", description }, last.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
         }
 
         [Fact]
-        public void PageDownloadIsSavedInTheChosenFolder()
+        public void ReportsOfAPageReachItWhileNoPageIsCurrent()
+        {
+            // A blank-page tab has no page process, so once the first tab is closed the focused
+            // tab's label position lies past the pages and none is current.
+            SysShare.AddWebBrowser("空白页");
+            SysShare.AddWebBrowser("about:blank");
+            exeContainer page = SysShare.exeList[1];
+            AnswerMessageBoxesDuring("OK", () => SysShare.DeleteCurrentPage(_id, true));
+            Assert.Null(SysShare.CurrentExe);
+
+            _form.Receive(page.ID, MsgType.Message_Busied, bool.TrueString);
+            _form.Receive(page.ID, MsgType.Message_Navigate, "http://127.0.0.1/a.html@End@True@End@False@End@Complete@End@");
+
+            Assert.True(page.ShowProgress);
+            Assert.Equal("http://127.0.0.1/a.html", page.Url);
+            Assert.True(page.CanGoBack);
+        }
+
+        [Theory]
+        [InlineData("page.bin")]
+        [InlineData("page.bin;jsessionid=1")]   // a ';' in the address
+        public void PageDownloadIsSavedInTheChosenFolder(string address)
         {
             byte[] body = new byte[50000];
             new Random(1).NextBytes(body);
@@ -84,7 +108,7 @@ namespace Tests
             {
                 // As subForm._gbrowser_Navigating builds it from FormSetDownload: name, address,
                 // folder.
-                _form.Receive(_id, MsgType.Message_EndDownloadFile, "page.bin@End@" + server.Root + "page.bin@End@" + folder + "@End@");
+                _form.Receive(_id, MsgType.Message_EndDownloadFile, "page.bin@End@" + server.Root + address + "@End@" + folder + "@End@");
                 GalmeRia.DownloadItem item = GalmeRia.Task.DownloadItemList.Last();
                 WaitFor(() => item.dlClass.State >= 2);
 

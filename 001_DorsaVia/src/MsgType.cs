@@ -16,7 +16,7 @@ namespace DorsaVia
         /// </summary>
         SetPageLabelIcon,
         /// <summary>
-        /// 刷新导航栏：地址;能否后退;能否前进;ReadyState
+        /// 刷新导航栏：地址@End@能否后退@End@能否前进@End@ReadyState@End@
         /// </summary>
         RefreshNavigate,
         /// <summary>
@@ -44,7 +44,7 @@ namespace DorsaVia
         /// </summary>
         FullScreen,
         /// <summary>
-        /// 脚本错误：地址;错误;行号
+        /// 脚本错误：地址@End@错误@End@行号@End@
         /// </summary>
         ScriptError,
         /// <summary>

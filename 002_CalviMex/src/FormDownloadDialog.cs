@@ -21,7 +21,9 @@ namespace CalviMex
 
             // Widen the form so the whole file name fits with a 30 px right margin. With Left 48
             // and width 250, a 200 px name makes the form 278 wide.
-            Size newsize = this.CreateGraphics().MeasureString(FileName, labFileName.Font).ToSize();
+            Graphics mg = this.CreateGraphics();
+            Size newsize = mg.MeasureString(FileName, labFileName.Font).ToSize();
+            mg.Dispose();
             if (newsize.Width > this.Width - labFileName.Left - 30)
             {
                 this.Width = newsize.Width + labFileName.Left + 30;
@@ -76,6 +78,11 @@ namespace CalviMex
             // moved with any widening.
             g.DrawLine(penCrossFlag, panelExit.Left, panelExit.Top, panelExit.Right, panelExit.Bottom);
             g.DrawLine(penCrossFlag, panelExit.Left, panelExit.Bottom, panelExit.Right, panelExit.Top);
+            g.Dispose();
+            br.Dispose();
+            pen_board.Dispose();
+            dPath.Dispose();
+            penCrossFlag.Dispose();
             return bmp;
         }
         #endregion

@@ -1136,8 +1136,8 @@ namespace CalviMex
 			#region 关闭之前处理"正在下载任务"
 
 			// Each running download (State 1) must be confirmed stopped. If any dialog does not
-			// return OK, the method returns at once. That skips the page prompt, the page deletion
-			// and the closing of the page processes.
+			// return OK, the close is cancelled and the method returns at once, so the pages stay
+			// open.
 			foreach(GalmeRia.DownloadItem di in GalmeRia.Task.DownloadItemList)
 			{
 				if(di.dlClass.State == 1)
@@ -1147,6 +1147,7 @@ namespace CalviMex
 					if(frmSD.ShowDialog(this) != DialogResult.OK)
 					{
 						MessageBox.Show("暂停下载任务失败！");
+						e.Cancel = true;
 						return;
 					}
 				}
@@ -1562,8 +1563,8 @@ namespace CalviMex
 		{
 			// Messages have the form "tabIndex;MsgType;payload". For example,
 			// "2;SetStatusBar;Done" means tab 2, SetStatusBar, "Done". Fewer than three parts are
-			// ignored, and anything after a third ';' is dropped.
-			string[] txt = msg.Split(new char[]{';'});
+			// ignored, and the payload keeps any further ';'.
+			string[] txt = msg.Split(new char[]{';'}, 3);
 			if(txt.Length < 3)
 				return;
 			int tabIndex = 0;

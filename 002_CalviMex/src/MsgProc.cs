@@ -59,7 +59,7 @@ namespace CalviMex
 
                     // Only the tab in front drives the main form's bar; other tabs just keep their
                     // state.
-                    if (SysShare.CurrentExe.ID == e.ID)
+                    if (SysShare.CurrentExe != null && SysShare.CurrentExe.ID == e.ID)
                     {
                         if (msg == bool.TrueString)
                         {
@@ -163,9 +163,9 @@ namespace CalviMex
         }
         public void RefreshNavigate(IntPtr subhandle, int id, string msg)
         {
-            // "@End@" and ";" both split fields: url;back;forward;readyState;zoom. A shorter
+            // "@End@" splits fields: url@End@back@End@forward@End@readyState@End@zoom. A shorter
             // message updates no tab but still refreshes the bar for the current tab.
-            string[] vals = msg.Replace("@End@", ";").Split(';');
+            string[] vals = msg.Split(new string[] { "@End@" }, StringSplitOptions.None);
             if (vals.Length >= 5)
             {
                 foreach (exeContainer e in SysShare.exeList)
@@ -196,7 +196,7 @@ namespace CalviMex
                     }
                 }
             }
-            if (SysShare.CurrentExe.ID == id)
+            if (SysShare.CurrentExe != null && SysShare.CurrentExe.ID == id)
             {
                 this.mainform.navigateBar1.RefreshNavigate();
             }
@@ -208,13 +208,14 @@ namespace CalviMex
         }
         public void ScriptErrorManager(string msg)
         {
-            //url;error;line
-            string[] texts = msg.Replace("@End@", ";").Split(';');
+            //url@End@error@End@line
+            string[] texts = msg.Split(new string[] { "@End@" }, StringSplitOptions.None);
             if (texts.Length < 3)
             {
                 return;
             }
-            Uri source = new Uri(texts[0]);
+            // The page may report an empty or relative source address.
+            Uri source = new Uri(texts[0], UriKind.RelativeOrAbsolute);
             string errorMsg = texts[1];
             // Line stays 0 when the third field is not a number.
             int line = 0;
@@ -229,9 +230,10 @@ namespace CalviMex
         }
         public void DownLoad(int id, string msg)
         {
-            // Fields are url;name;cookies, and extra fields are ignored. The item is always queued
-            // but shown only if the download form exists.
-            string[] vals = msg.Replace("@End@", ";").Split(';');
+            // Fields are name@End@address@End@folder, as the page's download dialog sends them and
+            // Task.Add takes them; a ';' inside a field stays. Extra fields are ignored. The item is
+            // always queued but shown only if the download form exists.
+            string[] vals = msg.Split(new string[] { "@End@" }, StringSplitOptions.None);
             if (vals.Length < 3)
             {
                 return;

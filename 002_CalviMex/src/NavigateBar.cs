@@ -18,6 +18,8 @@ namespace CalviMex
             mToolTip.IsBalloon = false;
             mToolTip.UseFading = true;
             mToolTip.UseAnimation = true;
+            // The tooltip is no designer component, so it is released with the bar.
+            this.Disposed += delegate { mToolTip.Dispose(); };
         }
 
         public void RefreshNavigate()

@@ -78,7 +78,7 @@ namespace CalviMex
 
         /// <summary>
         /// An empty or blank DefaultUrl is filled once from the machine-wide Internet Explorer
-        /// start page and stored back into the setting.
+        /// start page and stored back into the setting; without that key or value, about:blank.
         /// </summary>
         static string GetIEUrl()
         {
@@ -87,7 +87,12 @@ namespace CalviMex
             {
                 Microsoft.Win32.RegistryKey key;
                 key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\MAIN");
-                string IEUrl = key.GetValue("Start Page").ToString();
+                string IEUrl = "about:blank";
+                if (key != null)
+                {
+                    IEUrl = key.GetValue("Start Page", IEUrl).ToString();
+                    key.Close();
+                }
                 SysSetHelper.Instance.DefaultUrl = IEUrl;
             }
 
@@ -118,9 +123,12 @@ namespace CalviMex
                 LoadStateStr.Text = "完成";
             }
 
-            // Selects the newest tab by label position, assuming the label and container lists
-            // have equal length.
-            SysShare.CurrentListIndex = SysShare.PageLabelList.Count - 1;
+            // Selects the newest tab's container, the last one. A blank-page tab has none, so the
+            // page shown before stays current.
+            if (webAddress != "空白页")
+            {
+                SysShare.CurrentListIndex = SysShare.exeList.Count - 1;
+            }
             titleBar.RefreshPageLabel();
         }
 

@@ -288,7 +288,14 @@ namespace CalviMex
 
         private void MenuItemRefresh_Click(object sender, EventArgs e)
         {
-            SysShare.CurrentExe.SendMsg("", MsgType.MSG_EXE_REFRESH);
+            // The tab the menu was opened on, which a right-click does not make current.
+            foreach (exeContainer _exe in SysShare.exeList)
+            {
+                if ("PageLabel_" + _exe.ID == ContextMenuStrip1.SourceControl.Name)
+                {
+                    _exe.SendMsg("", MsgType.MSG_EXE_REFRESH);
+                }
+            }
         }
 
         private void MenuItemRefreshAll_Click(object sender, EventArgs e)
@@ -301,7 +308,14 @@ namespace CalviMex
 
         private void MenuItemStop_Click(object sender, EventArgs e)
         {
-            SysShare.CurrentExe.SendMsg("", MsgType.MSG_EXE_STOP);
+            // The tab the menu was opened on, which a right-click does not make current.
+            foreach (exeContainer _exe in SysShare.exeList)
+            {
+                if ("PageLabel_" + _exe.ID == ContextMenuStrip1.SourceControl.Name)
+                {
+                    _exe.SendMsg("", MsgType.MSG_EXE_STOP);
+                }
+            }
         }
 
         private void MenuItemStopAll_Click(object sender, EventArgs e)

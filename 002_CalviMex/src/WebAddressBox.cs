@@ -70,7 +70,9 @@ namespace CalviMex
             //布局文本控件
             txtAddress.BorderStyle = System.Windows.Forms.BorderStyle.None;
             txtAddress.Font = new Font("Courier New", 11, FontStyle.Bold, GraphicsUnit.Point, 134);
-            txtAddress.KeyDown += new KeyEventHandler(txtAddress_KeyDown);
+            // The handler runs once the key has been handled, so a typed character is already in
+            // the box when the list is filtered.
+            txtAddress.KeyDown += delegate(object sender, KeyEventArgs e) { BeginInvoke(new KeyEventHandler(txtAddress_KeyDown), sender, e); };
             txtAddress.MouseClick += new MouseEventHandler(txtAddress_MouseClick);
 
             //布局按钮控件

@@ -151,8 +151,9 @@ namespace CalviMex
             set
             {
                 _IsActive = value;
-                // Activating this entry first clears every entry still drawn active. That way at
-                // most one highlight shows, whether it came from the mouse or the keyboard.
+                // Activating this entry first clears every entry still drawn active, and every
+                // other entry's active state. That way at most one highlight shows, whether it came
+                // from the mouse or the keyboard, and a hover can highlight the others again.
                 if (_IsActive)
                 {
                     foreach (WebAddressItem item in ItemList)
@@ -160,6 +161,10 @@ namespace CalviMex
                         if (item.IsDrawActive)
                         {
                             item.DrawDeactive();
+                        }
+                        if (item != this)
+                        {
+                            item._IsActive = false;
                         }
                     }
                     DrawActive();
@@ -183,6 +188,8 @@ namespace CalviMex
             // earlier entry leaves the list.
             ItemList.Add(this);
             _currentid = ItemList.Count - 1;
+            // A disposed entry leaves the list, so no later activation or filling reaches it.
+            this.Disposed += delegate { ItemList.Remove(this); };
         }
 
         public WebAddressItem(WebAddressBox webaddrBox)

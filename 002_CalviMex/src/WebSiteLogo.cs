@@ -7,6 +7,9 @@ using System.Data;
 namespace CalviMex
 {
     public class WebSiteLogo { 
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         public static Image GetWebSiteImage(string Address)
         {
             Image retuImage = null; 
@@ -112,14 +115,19 @@ namespace CalviMex
             {
                 try
                 {
-                    Image mm = Image.FromFile(filename);
-                    // This cast throws for non-bitmap images; the catch below then returns the
-                    // default icon.
-                    Bitmap bb = (Bitmap)mm;  
-                    // The icon wraps a native handle created by GetHicon, which Icon.FromHandle
-                    // does not take ownership of.
-                    Icon ic = System.Drawing.Icon.FromHandle(bb.GetHicon());  
-                    retuImage = ic;
+                    // The image is released once the icon is made, or when the cast fails.
+                    using (Image mm = Image.FromFile(filename))
+                    {
+                        // This cast throws for non-bitmap images; the catch below then returns the
+                        // default icon.
+                        Bitmap bb = (Bitmap)mm;  
+                        // Icon.FromHandle does not take ownership of the native handle that
+                        // GetHicon creates, so the icon is a copy and the handle is destroyed.
+                        IntPtr hIcon = bb.GetHicon();
+                        Icon ic = (Icon)System.Drawing.Icon.FromHandle(hIcon).Clone();  
+                        DestroyIcon(hIcon);
+                        retuImage = ic;
+                    }
 
                 }
                 catch

@@ -24,6 +24,7 @@ intptr_t FindWindow(intptr_t lpClassName, intptr_t lpWindowName) { return 0; }
 intptr_t FindWindowEx(intptr_t hwndParent, intptr_t hwndChildAfter, intptr_t lpszClass, intptr_t lpszWindow) { return 0; }
 intptr_t SetParent(intptr_t hWndChild, intptr_t hWndNewParent) { return 0; }
 intptr_t MoveWindow(intptr_t hWnd, intptr_t x, intptr_t y, intptr_t nWidth, intptr_t nHeight, intptr_t bRepaint) { return 0; }
+intptr_t DestroyIcon(intptr_t hIcon) { return 0; }
 
 /* gdi32 */
 intptr_t CreateDC(intptr_t lpszDriver, intptr_t lpszDevice, intptr_t lpszOutput, intptr_t lpInitData) { return 0; }
