@@ -242,7 +242,7 @@ namespace Tests
         [Fact]
         public void PageProcessGetsTheArgumentsAndEndsOnClose()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "h9exe_" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "exe_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             int pid = 0;
             try

@@ -25,7 +25,7 @@ namespace Tests
     /// </summary>
     public class DownloadTests : IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "h11dl_" + Guid.NewGuid().ToString("N"));
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "download_" + Guid.NewGuid().ToString("N"));
         private readonly FakeMainForm _main = new FakeMainForm();
         private readonly List<DownloadItem> _items = new List<DownloadItem>();
         private readonly string _data = TestData.NewDataDirectory();

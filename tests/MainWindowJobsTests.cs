@@ -142,7 +142,7 @@ namespace Tests
             _host.Open();
             SysShare.AddWebBrowser("about:blank");
             _answer = "OK";
-            string folder = Path.Combine(Path.GetTempPath(), "h18close_" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "close_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             // The user closes the stop dialog instead of waiting for the download to stop.
             _messageBoxAnswerer.Tick += delegate

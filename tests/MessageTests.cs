@@ -102,7 +102,7 @@ namespace Tests
         {
             byte[] body = new byte[50000];
             new Random(1).NextBytes(body);
-            string folder = Path.Combine(Path.GetTempPath(), "h13msg_" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "message_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             using (TestServer server = new TestServer(path => body))
             {
