@@ -71,8 +71,7 @@ namespace CalviMex
         /// </summary>
         private void BindDataGrid()
         {
-            DataColumn column = new DataColumn("Type");
-            this._Table.Columns.Add(column);
+            this._Table.Columns.Add(new DataColumn("Type"));
             foreach (string str in new string[] { "常规", "下载" })
             {
                 DataRow row = this._Table.NewRow();
@@ -82,12 +81,11 @@ namespace CalviMex
             // Stops the bound grid from offering an empty new-row line, which would otherwise be a
             // third, blank page entry.
             this._Table.DefaultView.AllowNew = false;
-            DataGridViewTextBoxColumn column2 = new DataGridViewTextBoxColumn {
+            this.dgvTypeSelect.Columns.Add(new DataGridViewTextBoxColumn {
                 HeaderText = "分类",
                 DataPropertyName = "Type",
                 Width = 100
-            };
-            this.dgvTypeSelect.Columns.Add(column2);
+            });
             this.dgvTypeSelect.DataSource = this._Table;
             // Setting CurrentCell raises CurrentCellChanged, so this also switches the visible
             // panel.
