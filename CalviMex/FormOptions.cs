@@ -72,10 +72,10 @@ namespace CalviMex
         private void BindDataGrid()
         {
             this._Table.Columns.Add(new DataColumn("Type"));
-            foreach (string str in new string[] { "常规", "下载" })
+            foreach (string pageName in new string[] { "常规", "下载" })
             {
                 DataRow row = this._Table.NewRow();
-                row["Type"] = str;
+                row["Type"] = pageName;
                 this._Table.Rows.Add(row);
             }
             // Stops the bound grid from offering an empty new-row line, which would otherwise be a
@@ -180,14 +180,14 @@ namespace CalviMex
         {
             if (this.dgvTypeSelect.CurrentCell != null)
             {
-                string str;
+                string pageName;
                 // Value.ToString() throws if a cell value is null. The null test here is on the
                 // string, not on the value.
-                if ((str = this.dgvTypeSelect.CurrentCell.Value.ToString()) != null)
+                if ((pageName = this.dgvTypeSelect.CurrentCell.Value.ToString()) != null)
                 {
-                    if (!(str == "常规"))
+                    if (!(pageName == "常规"))
                     {
-                        if (str == "下载")
+                        if (pageName == "下载")
                         {
                             this.pnlGeneral.Visible = false;
                             this.pnlDownload.Visible = true;
