@@ -263,7 +263,7 @@ namespace CalviMex
         }
          
 
-        public DataTable  GetRows(int num, string whereStr, string orderbyStr)
+        public DataTable  GetRows(int count, string whereStr, string orderbyStr)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append( "Select * From [CollectionTable] ");
@@ -276,8 +276,8 @@ namespace CalviMex
             {
                 sb.Append(" Order by " + orderbyStr);
             }
-            // SQLite "limit 0,n" returns the first num rows after ordering.
-            sb.Append(" limit 0," + num + " ");
+            // SQLite "limit 0,n" returns the first count rows after ordering.
+            sb.Append(" limit 0," + count + " ");
             return DBHelper.ExecuteDataTable(sb.ToString());
         }
 

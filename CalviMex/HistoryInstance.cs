@@ -15,7 +15,7 @@ namespace CalviMex
             return value == null ? null : value.Replace("'", "''");
         }
 
-        public DataTable GetRows(int num,string whereStr, string orderbyStr)
+        public DataTable GetRows(int count,string whereStr, string orderbyStr)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("Select * From [HistoryTable] ");
@@ -27,7 +27,7 @@ namespace CalviMex
             {
                 sb.Append(" Order by " + orderbyStr);
             }
-            sb.Append(" limit 0," + num + " ");
+            sb.Append(" limit 0," + count + " ");
             return DBHelper.ExecuteDataTable(sb.ToString());
         }
 

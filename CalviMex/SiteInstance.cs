@@ -16,7 +16,7 @@ namespace CalviMex
         }
 
         //返回指定前N行的数据
-        public DataTable GetRows(int num, string whereStr, string orderbyStr)
+        public DataTable GetRows(int count, string whereStr, string orderbyStr)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("Select * From [SiteTable] ");
@@ -28,7 +28,7 @@ namespace CalviMex
             {
                 sb.Append(" Order by " + orderbyStr);
             }
-            sb.Append(" limit 0," + num + " ");
+            sb.Append(" limit 0," + count + " ");
 
             return DBHelper.ExecuteDataTable(sb.ToString());
 
