@@ -31,8 +31,8 @@ namespace CalviMex
 
         public void CreateTable()
         {
-            string str = "CREATE TABLE [IconTable] (id integer,Address varchar(1000),IconPath varchar(1000),IconTime datetime,PRIMARY KEY(id))";
-            DBHelper.ExecuteNonQuery(str);
+            string sqlstr = "CREATE TABLE [IconTable] (id integer,Address varchar(1000),IconPath varchar(1000),IconTime datetime,PRIMARY KEY(id))";
+            DBHelper.ExecuteNonQuery(sqlstr);
         }
 
         /// <summary>

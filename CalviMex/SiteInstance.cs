@@ -48,8 +48,8 @@ namespace CalviMex
 
         public void CreateTable()
         {
-            string str = "CREATE TABLE [SiteTable] (id integer,Caption varchar(1000),Address varchar(1000),AccessTime datetime,AccessCount int,PRIMARY KEY(id))";
-            DBHelper.ExecuteNonQuery(str);
+            string sqlStr = "CREATE TABLE [SiteTable] (id integer,Caption varchar(1000),Address varchar(1000),AccessTime datetime,AccessCount int,PRIMARY KEY(id))";
+            DBHelper.ExecuteNonQuery(sqlStr);
         }
 
 
@@ -101,8 +101,8 @@ namespace CalviMex
 
         public void DeleteALL()
         {
-            string str = "Delete from SiteTable";
-            DBHelper.ExecuteNonQuery(str);
+            string sqlStr = "Delete from SiteTable";
+            DBHelper.ExecuteNonQuery(sqlStr);
 
          }
     }
