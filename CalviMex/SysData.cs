@@ -78,9 +78,7 @@ namespace CalviMex
         /// <returns></returns>
         public static string GetStringGuid()
         {
-            Guid Guid1 = Guid.NewGuid();
-
-            Byte[] guidByteArray = Guid1.ToByteArray();
+            Byte[] guidByteArray = Guid.NewGuid().ToByteArray();
             // Multiplies (byte+1) over all 16 bytes in a 64-bit product that overflows and wraps
             // without error, then subtracts the current ticks and prints the result as lowercase
             // hex. The length is not fixed, and a negative result prints as 16 hex digits.
