@@ -52,11 +52,9 @@ namespace CalviMex
             {
                 try
                 {
-                    ProcessStartInfo RegProcess = null;
-                    RegProcess = new ProcessStartInfo(RegFile);
                     // Starts the tool without waiting for it, so whether it set the default is not
                     // reported back here.
-                    Process.Start(RegProcess);
+                    Process.Start(new ProcessStartInfo(RegFile));
                 }
                 catch (Exception Err)
                 {
