@@ -260,12 +260,12 @@ namespace DorsaVia
                         this._disabledColor
                     };
                 }
-                System.Drawing.Drawing2D.ColorBlend blend2 = new System.Drawing.Drawing2D.ColorBlend();
+                System.Drawing.Drawing2D.ColorBlend blend = new System.Drawing.Drawing2D.ColorBlend();
                 // Four positions must match the four colours, from 0 to 1 and increasing, so
                 // basePosition must stay at or below 0.45.
-                blend2.Positions = new float[] { 0f, basePosition, basePosition + 0.55f, 1f };
-                blend2.Colors = blendColors;
-                brush.InterpolationColors = blend2;
+                blend.Positions = new float[] { 0f, basePosition, basePosition + 0.55f, 1f };
+                blend.Colors = blendColors;
+                brush.InterpolationColors = blend;
                 using (System.Drawing.Drawing2D.GraphicsPath path = this.CreatePath(rect, false))
                 {
                     g.FillPath(brush, path);
@@ -274,45 +274,45 @@ namespace DorsaVia
                 // the base colour's alpha exceeds 80.
                 if (this._baseColor.A > 80)
                 {
-                    Rectangle rectangle = rect;
+                    Rectangle topRect = rect;
                     if (mode == System.Drawing.Drawing2D.LinearGradientMode.Vertical)
                     {
-                        rectangle.Height = (int)(rectangle.Height * basePosition);
+                        topRect.Height = (int)(topRect.Height * basePosition);
                     }
                     else
                     {
-                        rectangle.Width = (int)(rect.Width * basePosition);
+                        topRect.Width = (int)(rect.Width * basePosition);
                     }
-                    System.Drawing.Drawing2D.GraphicsPath path2 = this.CreatePath(rectangle, false);
+                    System.Drawing.Drawing2D.GraphicsPath topPath = this.CreatePath(topRect, false);
                     try
                     {
-                        using (SolidBrush brush2 = new SolidBrush(Color.FromArgb(80, 0xff, 0xff, 0xff)))
+                        using (SolidBrush topBrush = new SolidBrush(Color.FromArgb(80, 0xff, 0xff, 0xff)))
                         {
-                            g.FillPath(brush2, path2);
+                            g.FillPath(topBrush, topPath);
                         }
                     }
                     finally
                     {
-                        if (path2 != null)
+                        if (topPath != null)
                         {
-                            path2.Dispose();
+                            topPath.Dispose();
                         }
                     }
                 }
 
-                System.Drawing.Drawing2D.GraphicsPath path3 = this.CreatePath(rect, false);
+                System.Drawing.Drawing2D.GraphicsPath borderPath = this.CreatePath(rect, false);
                 try
                 {
                     using (Pen pen = new Pen(this._borderColor))
                     {
-                        g.DrawPath(pen, path3);
+                        g.DrawPath(pen, borderPath);
                     }
                 }
                 finally
                 {
-                    if (path3 != null)
+                    if (borderPath != null)
                     {
-                        path3.Dispose();
+                        borderPath.Dispose();
                     }
                 }
             }
@@ -326,10 +326,10 @@ namespace DorsaVia
         private System.Drawing.Drawing2D.GraphicsPath CreatePath(Rectangle rect, bool correction)
         {
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
-            int num = correction ? 1 : 0;
-            path.AddArc(rect.Right - this._radius - num, rect.Y, this._radius, this._radius, 270f, 90f);
-            path.AddArc(rect.Right - this._radius - num, rect.Bottom - this._radius - num, this._radius, this._radius, 0f, 90f);
-            path.AddLine(rect.X, rect.Bottom - num, rect.X, rect.Y);
+            int corr = correction ? 1 : 0;
+            path.AddArc(rect.Right - this._radius - corr, rect.Y, this._radius, this._radius, 270f, 90f);
+            path.AddArc(rect.Right - this._radius - corr, rect.Bottom - this._radius - corr, this._radius, this._radius, 0f, 90f);
+            path.AddLine(rect.X, rect.Bottom - corr, rect.X, rect.Y);
             path.CloseFigure();
             return path;
         }

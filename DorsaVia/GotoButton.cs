@@ -225,25 +225,25 @@ namespace DorsaVia
             // With 0.05 the second colour stop sits 5% down and the third at 60%; see the blend in
             // RenderBackgroundInternal.
             this.RenderBackgroundInternal(g, this.ClientRectangle, 0.05f, LinearGradientMode.Vertical);
-            Color a;
+            Color color;
             // Hover and disabled arrows use colours derived from ForeColor; the normal and pressed
             // arrow uses ForeColor unchanged.
             if (this.Enabled)
             {
                 if (this.ControlState == eControlState.Hover)
                 {
-                    a = GraphicsManage.GetColor(this.ForeColor, 0, -7, 30, 62);
+                    color = GraphicsManage.GetColor(this.ForeColor, 0, -7, 30, 62);
                 }
                 else
                 {
-                    a = this.ForeColor;
+                    color = this.ForeColor;
                 }
             }
             else
             {
-                a = GraphicsManage.GetColor(this.ForeColor, 0, 0x51, 0x36, 7);
+                color = GraphicsManage.GetColor(this.ForeColor, 0, 0x51, 0x36, 7);
             }
-            SolidBrush brush = new SolidBrush(a);
+            SolidBrush brush = new SolidBrush(color);
             // Right-pointing triangle with its tip 5 px right of centre and a base 10 px to the
             // left, 12 px tall. At 28 by 27 the tip is at (19, 13) and the base runs from (9, 7)
             // to (9, 19).
@@ -320,46 +320,46 @@ namespace DorsaVia
                 // opaque.
                 if (this._baseColor.A > 80)
                 {
-                    Rectangle rectangle = rect;
+                    Rectangle topRect = rect;
                     if (mode == LinearGradientMode.Vertical)
                     {
                         // At the default height this band is 26 * 0.05 = 1.3, truncated to 1
                         // pixel.
-                        rectangle.Height = (int)(((float)rectangle.Height) * basePosition);
+                        topRect.Height = (int)(((float)topRect.Height) * basePosition);
                     }
                     else
                     {
-                        rectangle.Width = (int)(((float)rect.Width) * basePosition);
+                        topRect.Width = (int)(((float)rect.Width) * basePosition);
                     }
-                    GraphicsPath path2 = this.CreatePath(rectangle, false);
+                    GraphicsPath topPath = this.CreatePath(topRect, false);
                     try
                     {
-                        using (SolidBrush brush2 = new SolidBrush(Color.FromArgb(80, 0xff, 0xff, 0xff)))
+                        using (SolidBrush topBrush = new SolidBrush(Color.FromArgb(80, 0xff, 0xff, 0xff)))
                         {
-                            g.FillPath(brush2, path2);
+                            g.FillPath(topBrush, topPath);
                         }
                     }
                     finally
                     {
-                        if (path2 != null)
+                        if (topPath != null)
                         {
-                            path2.Dispose();
+                            topPath.Dispose();
                         }
                     }
                 }
-                GraphicsPath path3 = this.CreatePath(rect, false);
+                GraphicsPath borderPath = this.CreatePath(rect, false);
                 try
                 {
                     using (Pen pen = new Pen(this._borderColor))
                     {
-                        g.DrawPath(pen, path3);
+                        g.DrawPath(pen, borderPath);
                     }
                 }
                 finally
                 {
-                    if (path3 != null)
+                    if (borderPath != null)
                     {
-                        path3.Dispose();
+                        borderPath.Dispose();
                     }
                 }
             }
@@ -369,13 +369,13 @@ namespace DorsaVia
         {
             GraphicsPath path = new GraphicsPath();
             // With correction set, the right and bottom edges move in by one pixel.
-            int num = correction ? 1 : 0;
+            int corr = correction ? 1 : 0;
             // Only the right-hand corners are rounded. The left side is a straight line from
             // bottom-left to top-left, and CloseFigure joins it back to the first arc, which gives
             // the tab shape.
-            path.AddArc(((rect.Right - this._radius) - num), rect.Y, this._radius, this._radius, 270f, 90f);
-            path.AddArc(((rect.Right - this._radius) - num), ((rect.Bottom - this._radius) - num), this._radius, this._radius, 0f, 90f);
-            path.AddLine(rect.X, (rect.Bottom - num), rect.X, rect.Y);
+            path.AddArc(((rect.Right - this._radius) - corr), rect.Y, this._radius, this._radius, 270f, 90f);
+            path.AddArc(((rect.Right - this._radius) - corr), ((rect.Bottom - this._radius) - corr), this._radius, this._radius, 0f, 90f);
+            path.AddLine(rect.X, (rect.Bottom - corr), rect.X, rect.Y);
             path.CloseFigure();
             return path;
         }
