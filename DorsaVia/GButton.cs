@@ -139,7 +139,7 @@ namespace DorsaVia
                 bottom = _baseColor;
             }
 
-            DorsaVia.RoundStyle style = (DorsaVia.RoundStyle)(int)_roundStyle;
+            DorsaVia.RoundStyle style = (DorsaVia.RoundStyle)_roundStyle;
             using (GraphicsPath path = GraphicsManage.CreatePath(rect, _radius, style, false))
             {
                 using (LinearGradientBrush brush = new LinearGradientBrush(rect, top, bottom, LinearGradientMode.Vertical))

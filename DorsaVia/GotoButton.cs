@@ -325,11 +325,11 @@ namespace DorsaVia
                     {
                         // At the default height this band is 26 * 0.05 = 1.3, truncated to 1
                         // pixel.
-                        topRect.Height = (int)(((float)topRect.Height) * basePosition);
+                        topRect.Height = (int)(topRect.Height * basePosition);
                     }
                     else
                     {
-                        topRect.Width = (int)(((float)rect.Width) * basePosition);
+                        topRect.Width = (int)(rect.Width * basePosition);
                     }
                     GraphicsPath topPath = this.CreatePath(topRect, false);
                     try
