@@ -143,35 +143,35 @@ namespace DorsaVia
             // highlight height fraction.
             RenderBackgroundInternal(g, this.ClientRectangle, 0.05f, LinearGradientMode.Vertical);            
 
-            Color pen;
+            Color foreColor;
             if (Enabled)
             {
                 if (ControlState == eControlState.Hover)
                 {
-                    pen = GraphicsManage.GetColor(ForeColor, 0, -7, 30, 62);
+                    foreColor = GraphicsManage.GetColor(ForeColor, 0, -7, 30, 62);
                 }
                 else
                 {
-                    pen = ForeColor;
+                    foreColor = ForeColor;
                 }
             }
             else
             {
                 // The disabled colour is derived from ForeColor, so it follows any custom
                 // ForeColor.
-                pen = GraphicsManage.GetColor(ForeColor, 0, 81, 54, 7);
+                foreColor = GraphicsManage.GetColor(ForeColor, 0, 81, 54, 7);
             }
 
             Rectangle rect = this.ClientRectangle;
-            Pen pen1 = new Pen(pen, 1.0f);
-            SolidBrush brush = new SolidBrush(pen);
+            Pen pen = new Pen(foreColor, 1.0f);
+            SolidBrush brush = new SolidBrush(foreColor);
             if (_isLeft)
             {                
                 // Each pane is a quarter of the client width and half its height, inset 5 px; on a
                 // 20x20 button both are 5x9. The right pane is filled when IsLeft is true, and the
                 // left one when it is false.
-                g.DrawRectangle(pen1,5 , 5, rect.Width / 4, rect.Height / 2 - 1);
-                g.DrawRectangle(pen1, 5 + rect.Width / 4, 5, rect.Width / 4, rect.Height / 2 - 1);
+                g.DrawRectangle(pen,5 , 5, rect.Width / 4, rect.Height / 2 - 1);
+                g.DrawRectangle(pen, 5 + rect.Width / 4, 5, rect.Width / 4, rect.Height / 2 - 1);
                 g.FillRectangle(brush, 5 + rect.Width / 4, 5, rect.Width / 4, rect.Height / 2 - 1);
             }
             else
@@ -179,11 +179,11 @@ namespace DorsaVia
                 // The fill is drawn before the outlines so the border of the filled pane stays
                 // visible on top of it.
                 g.FillRectangle(brush, 5, 5, rect.Width / 4, rect.Height / 2 - 1);
-                g.DrawRectangle(pen1, 5, 5, rect.Width / 4, rect.Height / 2 - 1);
-                g.DrawRectangle(pen1, 5 + rect.Width / 4, 5, rect.Width / 4, rect.Height / 2 - 1);
+                g.DrawRectangle(pen, 5, 5, rect.Width / 4, rect.Height / 2 - 1);
+                g.DrawRectangle(pen, 5 + rect.Width / 4, 5, rect.Width / 4, rect.Height / 2 - 1);
             }
             // The pen and brush are created on every paint and must be released here.
-            pen1.Dispose();
+            pen.Dispose();
             brush.Dispose();
         }
 
@@ -251,8 +251,8 @@ namespace DorsaVia
                 // other states only the transparent parent background shows.
                 if (ControlState == eControlState.Hover || ControlState == eControlState.Pressed)
                 {
-                    using (GraphicsPath path1 = CreatePath(rect, false))
-                        g.FillPath(brush, path1);
+                    using (GraphicsPath path = CreatePath(rect, false))
+                        g.FillPath(brush, path);
                     // draw glassy effect
                     if (this._baseColor.A > 80)
                     {
@@ -284,13 +284,13 @@ namespace DorsaVia
             GraphicsPath path = new GraphicsPath();
             // When correction is true, the right and bottom arcs are pulled in by one pixel. Every
             // caller here passes false.
-            int n = correction ? 1 : 0;
+            int corr = correction ? 1 : 0;
             // Each corner arc uses _radius as its bounding-box size, so a radius of 4 gives 4x4
             // corner ellipses.
             path.AddArc(rect.X, rect.Y, _radius, _radius, 180, 90);
-            path.AddArc(rect.Right - _radius - n, rect.Y, _radius, _radius, 270, 90);
-            path.AddArc(rect.Right - _radius - n, rect.Bottom - _radius - n, _radius, _radius, 0, 90);
-            path.AddArc(rect.X, rect.Bottom - _radius - n, _radius, _radius, 90, 90);
+            path.AddArc(rect.Right - _radius - corr, rect.Y, _radius, _radius, 270, 90);
+            path.AddArc(rect.Right - _radius - corr, rect.Bottom - _radius - corr, _radius, _radius, 0, 90);
+            path.AddArc(rect.X, rect.Bottom - _radius - corr, _radius, _radius, 90, 90);
             path.CloseFigure();
             return path;
         }
