@@ -97,7 +97,7 @@ namespace DorsaVia
                     {
                         // When disabled, the client area is refilled and the text redrawn in
                         // DisableTextColor, vertically centered.
-                        SolidBrush rBackcolor = new SolidBrush(_DisableTextColor);
+                        SolidBrush textBrush = new SolidBrush(_DisableTextColor);
 
                         SolidBrush back = new SolidBrush(_DisableColor);
                         g.FillRectangle(back, 1, 1, Width - 2, Height - 2);
@@ -106,8 +106,8 @@ namespace DorsaVia
                         ControlPaint.DrawBorder(g, rect, _BorderColor, ButtonBorderStyle.Solid);
 
                         Size nTexSize = g.MeasureString(Text, Font).ToSize();
-                        g.DrawString(Text, Font, rBackcolor, 1, (this.Height - nTexSize.Height) / 2);
-                        rBackcolor.Dispose();
+                        g.DrawString(Text, Font, textBrush, 1, (this.Height - nTexSize.Height) / 2);
+                        textBrush.Dispose();
                     }
                     else
                     {

@@ -193,13 +193,13 @@ namespace DorsaVia
             {
                 line = GraphicsManage.GetColor(this.ForeColor, 0, 81, 54, 7);
             }
-            Rectangle text = ClientRectangle;
+            Rectangle rect = ClientRectangle;
             Pen pen = new Pen(line, 3);
             // Two 3 pixel strokes meet 14 pixels in from the left at mid height and fan out to the
             // top and bottom right, forming the chevron; on the default 36x26 size they run from
             // (14,13) to (22,6) and (22,19).
-            g.DrawLine(pen, text.X + 14, text.Height / 2, text.Width - 14, text.Y + 6);
-            g.DrawLine(pen, text.X + 14, text.Height / 2 - 1, text.Width - 14, text.Height - 7);
+            g.DrawLine(pen, rect.X + 14, rect.Height / 2, rect.Width - 14, rect.Y + 6);
+            g.DrawLine(pen, rect.X + 14, rect.Height / 2 - 1, rect.Width - 14, rect.Height - 7);
             pen.Dispose();
         }
 

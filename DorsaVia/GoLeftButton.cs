@@ -191,12 +191,12 @@ namespace DorsaVia
             {
                 line = GraphicsManage.GetColor(this.ForeColor, 0, 81, 54, 7);
             }
-            Rectangle text = ClientRectangle;
+            Rectangle rect = ClientRectangle;
             // Two 2 pixel strokes from 6 pixels in at mid height; on the default 19x17 size they
             // run from (6,8) to (13,4) and (13,13).
             Pen pen = new Pen(line, 2);
-            g.DrawLine(pen, text.X + 6, text.Height / 2, text.Width - 6, text.Y + 4);
-            g.DrawLine(pen, text.X + 6, text.Height / 2, text.Width - 6, text.Height - 4);
+            g.DrawLine(pen, rect.X + 6, rect.Height / 2, rect.Width - 6, rect.Y + 4);
+            g.DrawLine(pen, rect.X + 6, rect.Height / 2, rect.Width - 6, rect.Height - 4);
             pen.Dispose();
         }
 
