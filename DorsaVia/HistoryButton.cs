@@ -225,12 +225,12 @@ namespace DorsaVia
                     // transparent.
                     if (_baseColor.A > 80)
                     {
-                        Rectangle rect2 = rect;
+                        Rectangle topRect = rect;
                         if (mode == LinearGradientMode.Vertical)
-                            rect2.Height = (int)(rect2.Height * basePosition);
+                            topRect.Height = (int)(topRect.Height * basePosition);
                         else
-                            rect2.Width = (int)(rect.Width * basePosition);
-                        using (GraphicsPath path = CreatePath(rect2, false))
+                            topRect.Width = (int)(rect.Width * basePosition);
+                        using (GraphicsPath path = CreatePath(topRect, false))
                             using (SolidBrush b = new SolidBrush(Color.FromArgb(80, 255, 255, 255)))
                                 g.FillPath(b, path);
                     }

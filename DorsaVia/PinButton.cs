@@ -222,9 +222,9 @@ namespace DorsaVia
 
             int midX, midY;
             Rectangle clientRect = this.ClientRectangle;
-            using (Pen pen = new Pen(iconColor, 4f))
-            using (Pen pen2 = new Pen(iconColor, 2f))
-            using (Pen pen3 = new Pen(iconColor, 1f))
+            using (Pen thickPen = new Pen(iconColor, 4f))
+            using (Pen mediumPen = new Pen(iconColor, 2f))
+            using (Pen thinPen = new Pen(iconColor, 1f))
             {
                 // At the default 20 by 20 size, midX is 10 and midY is 8. This draws a 4px head
                 // from x 8 to 12 at y 8, a 2px bar from x 6 to 14 at y 10, and a 1px needle from y
@@ -233,9 +233,9 @@ namespace DorsaVia
                 {
                     midX = clientRect.Width / 2;
                     midY = clientRect.Height / 3 + 2;
-                    g.DrawLine(pen, midX - 2, midY, midX + 2, midY);
-                    g.DrawLine(pen2, midX - 4, midY + 2, midX + 4, midY + 2);
-                    g.DrawLine(pen3, midX, midY + 3, midX, midY + 7);
+                    g.DrawLine(thickPen, midX - 2, midY, midX + 2, midY);
+                    g.DrawLine(mediumPen, midX - 4, midY + 2, midX + 4, midY + 2);
+                    g.DrawLine(thinPen, midX, midY + 3, midX, midY + 7);
                 }
                 else
                 {
@@ -243,9 +243,9 @@ namespace DorsaVia
                     // centre, which is (10, 10) at the default size.
                     midX = clientRect.Width / 2;
                     midY = clientRect.Height / 2;
-                    g.DrawLine(pen, midX, midY / 2 + 2, midX + midX / 2 - 2, midY);
-                    g.DrawLine(pen2, midX - 3, midY - 3, midX + 3, midY + 3);
-                    g.DrawLine(pen3, midX, midY, midX - 4, midY + 4);
+                    g.DrawLine(thickPen, midX, midY / 2 + 2, midX + midX / 2 - 2, midY);
+                    g.DrawLine(mediumPen, midX - 3, midY - 3, midX + 3, midY + 3);
+                    g.DrawLine(thinPen, midX, midY, midX - 4, midY + 4);
                 }
             }
 
