@@ -58,16 +58,16 @@ namespace DorsaVia {
             // Budget is the tree width minus 30 plus 25 per level. Example: width 200 at level 2
             // gives 120 pixels.
             if (s.Width > this.TreeView.Width - (30 + 25 * this.Level)) {
-                string temp = "", temp2 = "";
+                string prefix = "", fitted = "";
                 // Grows the caption one character at a time and keeps the last prefix that is
                 // still narrower than the budget.
                 foreach (char c in this._title) {
-                    temp += c;
-                    Size m = graphics.MeasureString(temp, this.TreeView.Font).ToSize();
+                    prefix += c;
+                    Size m = graphics.MeasureString(prefix, this.TreeView.Font).ToSize();
                     if (m.Width < this.TreeView.Width - (30 + 25 * this.Level))
-                        temp2 = temp;
+                        fitted = prefix;
                     else {
-                        this.Text = temp2 + "...";
+                        this.Text = fitted + "...";
                         return;
                     }
                 }
