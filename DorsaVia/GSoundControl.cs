@@ -20,7 +20,7 @@ namespace DorsaVia
             public int wMid;
             public int wPid;
             public int vDriverVersion;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAXPNAMELEN)]
             public string szPname;
             public int fdwSupport;
             public int cDestinations;
@@ -38,16 +38,16 @@ namespace DorsaVia
             public int cChannels;
             public int cConnections;
             public int cControls;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MIXER_SHORT_NAME_CHARS)]
             public string szShortName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MIXER_LONG_NAME_CHARS)]
             public string szName;
             public int dwType;
             public int dwDeviceID;
             public int wMid;
             public int wPid;
             public int vDriverVersion;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAXPNAMELEN)]
             public string szPname;
         }
 
@@ -69,9 +69,9 @@ namespace DorsaVia
             public int dwControlType;
             public int fdwControl;
             public int cMultipleItems;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MIXER_SHORT_NAME_CHARS)]
             public string szShortName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MIXER_LONG_NAME_CHARS)]
             public string szName;
             public int lMinimum;
             public int lMaximum;
