@@ -933,9 +933,7 @@ namespace DorsaVia
 
         private void SetSystemVolSource(MixerLineComponeType mixerLCT, AudioSource audioSource)
         {
-            AudioSource SrcType = audioSource;
-
-            switch (SrcType)
+            switch (audioSource)
             {
                 case AudioSource.Left:
                     // These values are ratios consumed by the stereo branch of SetSystemVolume,
