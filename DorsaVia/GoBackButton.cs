@@ -318,14 +318,14 @@ namespace DorsaVia
             // create border round path
             GraphicsPath path = new GraphicsPath();
 
-            // With correction false, wordadd is 0 and the path follows rect exactly.
-            int wordadd = correction == true ? 1 : 0;
+            // With correction false, corr is 0 and the path follows rect exactly.
+            int corr = correction == true ? 1 : 0;
 
             // Top-left arc, a straight right edge and a bottom-left arc; the right corners stay
             // square.
             path.AddArc(rect.X, rect.Y, _radius, _radius, 180, 90);
-            path.AddLine(rect.Right - wordadd, rect.Y, rect.Right - wordadd, rect.Bottom - wordadd);
-            path.AddArc(rect.X, rect.Bottom - this._radius - wordadd, _radius, _radius, 90, 90);
+            path.AddLine(rect.Right - corr, rect.Y, rect.Right - corr, rect.Bottom - corr);
+            path.AddArc(rect.X, rect.Bottom - this._radius - corr, _radius, _radius, 90, 90);
             path.CloseFigure();
 
 

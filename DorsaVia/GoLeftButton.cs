@@ -314,14 +314,14 @@ namespace DorsaVia
             // create border round path
             GraphicsPath path = new GraphicsPath();
 
-            int wordadd = correction == true ? 1 : 0;
+            int corr = correction == true ? 1 : 0;
 
             // Arcs run clockwise from top-left and CloseFigure joins the last arc back to the
             // first; the corners overlap if the radius exceeds the rect's width or height.
             path.AddArc(rect.X, rect.Y, _radius, _radius, 180, 90);
-            path.AddArc(rect.Right - _radius - wordadd, rect.Y, _radius, _radius, 270, 90);
-            path.AddArc(rect.Right - _radius - wordadd, rect.Bottom - _radius - wordadd, _radius, _radius, 0, 90);
-            path.AddArc(rect.X, rect.Bottom - this._radius - wordadd, _radius, _radius, 90, 90);
+            path.AddArc(rect.Right - _radius - corr, rect.Y, _radius, _radius, 270, 90);
+            path.AddArc(rect.Right - _radius - corr, rect.Bottom - _radius - corr, _radius, _radius, 0, 90);
+            path.AddArc(rect.X, rect.Bottom - this._radius - corr, _radius, _radius, 90, 90);
             path.CloseFigure();
 
             return path;
