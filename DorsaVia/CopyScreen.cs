@@ -66,20 +66,20 @@ namespace DorsaVia
             // Width and height must be positive or the Bitmap constructor throws. Both device
             // contexts are held only around the BitBlt and released right after it, because a
             // Graphics cannot be used while its HDC is out.
-            Graphics graphics1 = Graphics.FromImage(bmp);
-            IntPtr GraphicsHdc = graphics1.GetHdc();
+            Graphics bmpGraphics = Graphics.FromImage(bmp);
+            IntPtr bmpHdc = bmpGraphics.GetHdc();
             // left and top are coordinates on the display device context, whose origin is the
             // primary monitor's top-left corner.
-            IntPtr graph1Hdc = graph.GetHdc();
+            IntPtr graphHdc = graph.GetHdc();
             //将源设备上指定大小的区域复制到目标设备上
-            APIFunction.BitBlt(GraphicsHdc, 0, 0,
+            APIFunction.BitBlt(bmpHdc, 0, 0,
                 width, height,
-                graph1Hdc,
+                graphHdc,
                 left, top,
                 13369376); //SRCCOPY：直接复制源区域
-            graphics1.ReleaseHdc(GraphicsHdc);
-            graph.ReleaseHdc(graph1Hdc);
-            graphics1.Dispose();
+            bmpGraphics.ReleaseHdc(bmpHdc);
+            graph.ReleaseHdc(graphHdc);
+            bmpGraphics.Dispose();
             graph.Dispose();
             APIFunction.DeleteDC(handle);
 
