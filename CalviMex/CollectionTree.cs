@@ -69,9 +69,9 @@ namespace CalviMex
             gtreeView.Nodes.Add(nodeLately);
             gtreeView.Nodes.Add(nodeCollection);
 
-            ((TreeView)gtreeView).NodeMouseClick += new TreeNodeMouseClickEventHandler(gtreeView_NodeMouseClick);
-            ((TreeView)gtreeView).NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(gtreeView_NodeMouseDoubleClick);
-            ((TreeView)gtreeView).AfterLabelEdit += new NodeLabelEditEventHandler(gtreeView_AfterLabelEdit);
+            gtreeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(gtreeView_NodeMouseClick);
+            gtreeView.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(gtreeView_NodeMouseDoubleClick);
+            gtreeView.AfterLabelEdit += new NodeLabelEditEventHandler(gtreeView_AfterLabelEdit);
             gtreeView.Resize += new EventHandler(gtreeView_Resize);
             // Loads the top level of bookmarks once at start-up so that root opens expanded.
             ClickCollection();
@@ -349,9 +349,9 @@ namespace CalviMex
         {
             if (gtreeView.HotNode != null)
             {
-                string s1 = gtreeView.HotNode.Title;
-                string s2 = gtreeView.HotNode.UrlAddress;
-                FormAddCollection fD = new FormAddCollection(true, s1, s2);
+                string caption = gtreeView.HotNode.Title;
+                string address = gtreeView.HotNode.UrlAddress;
+                FormAddCollection fD = new FormAddCollection(true, caption, address);
                 fD.ShowDialog();
             }
         }
