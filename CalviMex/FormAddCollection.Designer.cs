@@ -44,7 +44,7 @@ namespace CalviMex
             this.label4 = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.ClearMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.CreateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.RenameMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.DelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -177,19 +177,19 @@ namespace CalviMex
             // contextMenuStrip1
             // 
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.ClearMenuItem,
+            this.CreateMenuItem,
             this.toolStripMenuItem1,
             this.RenameMenuItem,
             this.DelMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(137, 76);
             // 
-            // ClearMenuItem
+            // CreateMenuItem
             // 
-            this.ClearMenuItem.Name = "ClearMenuItem";
-            this.ClearMenuItem.Size = new System.Drawing.Size(136, 22);
-            this.ClearMenuItem.Text = "新建文件夹";
-            this.ClearMenuItem.Click += new System.EventHandler(this.ClearMenuItem_Click);
+            this.CreateMenuItem.Name = "CreateMenuItem";
+            this.CreateMenuItem.Size = new System.Drawing.Size(136, 22);
+            this.CreateMenuItem.Text = "新建文件夹";
+            this.CreateMenuItem.Click += new System.EventHandler(this.CreateMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 
@@ -261,7 +261,7 @@ namespace CalviMex
         private DorsaVia.GButton btnSure;
         private System.Windows.Forms.TreeView treeView1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem ClearMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem CreateMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem RenameMenuItem;
         private System.Windows.Forms.ToolStripMenuItem DelMenuItem;

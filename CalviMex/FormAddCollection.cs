@@ -275,7 +275,7 @@ namespace CalviMex
 			this.treeView1.SelectedNode = tn1;
 			tn1.BeginEdit();
 		}
-		void ClearMenuItem_Click(object sender, EventArgs e)
+		void CreateMenuItem_Click(object sender, EventArgs e)
 		{
 			this.btnCreate.PerformClick();
 		}
