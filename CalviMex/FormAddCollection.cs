@@ -79,18 +79,18 @@ namespace CalviMex
 			treeView1.Nodes[0].Tag=SysData.CollectionRootId;
 			// The change table holds one row per folder; EditState stays empty for untouched
 			// folders, and BtnSureClick writes nothing for those rows.
-			DataColumn Column5 = new DataColumn("OldFolder");
-			DataColumn Column6 = new DataColumn("NewFolder");
-			DataColumn Column7 = new DataColumn("EditState");
-			DataColumn Column8 = new DataColumn("CurrentFolder");
-			DataColumn Column9 = new DataColumn("ParentId");
-			DataColumn Column10 = new DataColumn("ID");
-			mModifyTable.Columns.Add(Column5);
-			mModifyTable.Columns.Add(Column6);
-			mModifyTable.Columns.Add(Column7);
-			mModifyTable.Columns.Add(Column8);
-			mModifyTable.Columns.Add(Column9);
-			mModifyTable.Columns.Add(Column10);
+			DataColumn colOldFolder = new DataColumn("OldFolder");
+			DataColumn colNewFolder = new DataColumn("NewFolder");
+			DataColumn colEditState = new DataColumn("EditState");
+			DataColumn colCurrentFolder = new DataColumn("CurrentFolder");
+			DataColumn colParentId = new DataColumn("ParentId");
+			DataColumn colID = new DataColumn("ID");
+			mModifyTable.Columns.Add(colOldFolder);
+			mModifyTable.Columns.Add(colNewFolder);
+			mModifyTable.Columns.Add(colEditState);
+			mModifyTable.Columns.Add(colCurrentFolder);
+			mModifyTable.Columns.Add(colParentId);
+			mModifyTable.Columns.Add(colID);
 			
 			// The folder tree and the change table are both filled from one recursive walk.
 			LoadNode(SysData.CollectionRootId, treeView1.Nodes[0]);
@@ -149,11 +149,11 @@ namespace CalviMex
                 LoadNode(ID, tNode);
                 tNode.ContextMenuStrip = this.contextMenuStrip1;
                 pNode.Nodes.Add(tNode);
-                       DataRow dr2 = mModifyTable.NewRow();
-                                          dr2["OldFolder"] = Caption;
-                                          dr2["ParentId"]  = ParentId;
-                                          dr2["ID"] = ID;
-                                          mModifyTable.Rows.Add(dr2);
+                       DataRow folderRow = mModifyTable.NewRow();
+                                          folderRow["OldFolder"] = Caption;
+                                          folderRow["ParentId"]  = ParentId;
+                                          folderRow["ID"] = ID;
+                                          mModifyTable.Rows.Add(folderRow);
             }
         }
 		/// <summary>
@@ -197,8 +197,8 @@ namespace CalviMex
 			if(txtCaption.Text!=""&&txtAddress.Text!="")
 			{
 				TreeNode selectedNode = this.treeView1.SelectedNode ?? this.treeView1.Nodes[0];
-				string ParentId1=selectedNode.Tag.ToString();
-				DataTable dTble = SysData.Collection.GetTable("Address='" + this.txtAddress.Text.Replace("'", "''") + "' and ParentId='" + ParentId1 + "'", "");
+				string parentId=selectedNode.Tag.ToString();
+				DataTable dTble = SysData.Collection.GetTable("Address='" + this.txtAddress.Text.Replace("'", "''") + "' and ParentId='" + parentId + "'", "");
 				if (dTble.Rows.Count > 0)
 				{
 					if (MessageBox.Show("此页面收藏已经存在!" + "\n\n" + "名称：" + this.txtCaption.Text + "\n" + "地址：" + this.txtAddress.Text + "\n\n" + "是否要替换？", "确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
@@ -219,7 +219,7 @@ namespace CalviMex
 
 				if (IsAdd)
 				{
-					SysData.Collection.WriteItem(false, this.txtCaption.Text, this.txtAddress.Text, "", ParentId1);
+					SysData.Collection.WriteItem(false, this.txtCaption.Text, this.txtAddress.Text, "", parentId);
 				}
 				else
 				{
@@ -249,31 +249,31 @@ namespace CalviMex
 			// The default name is today's date, for example "2024-5-7". If three sibling names
 			// already contain it, the new name becomes "2024-5-7(3)".
 			string NewDate = DateTime.Today.Year + "-" + DateTime.Today.Month + "-" + DateTime.Today.Day;
-			int RL = 0;
+			int sameNameCount = 0;
 			foreach (TreeNode tn in this.treeView1.SelectedNode.Nodes)
 			{
 				if (tn.Text.Contains(NewDate)){
-					RL += 1;
+					sameNameCount += 1;
 				}
 			}
-			if (RL != 0) NewDate = NewDate + "(" + RL + ")";
-			TreeNode tn1 = new TreeNode(NewDate);
+			if (sameNameCount != 0) NewDate = NewDate + "(" + sameNameCount + ")";
+			TreeNode newNode = new TreeNode(NewDate);
 			// The new id is given before saving so that a subfolder created under this one in the
 			// same session can use it as ParentId.
-			tn1.Tag = SysData.GetStringGuid();
-			tn1.ContextMenuStrip = this.contextMenuStrip1;
-			DataRow dr1 = mModifyTable.NewRow();
-			dr1["ID"] = tn1.Tag.ToString();
-			dr1["OldFolder"] = NewDate;
-			dr1["ParentID"] = this.treeView1.SelectedNode.Tag;
-			dr1["EditState"] = "Create";
-			mModifyTable.Rows.Add(dr1);
-			this.treeView1.SelectedNode.Nodes.Add(tn1);
+			newNode.Tag = SysData.GetStringGuid();
+			newNode.ContextMenuStrip = this.contextMenuStrip1;
+			DataRow folderRow = mModifyTable.NewRow();
+			folderRow["ID"] = newNode.Tag.ToString();
+			folderRow["OldFolder"] = NewDate;
+			folderRow["ParentID"] = this.treeView1.SelectedNode.Tag;
+			folderRow["EditState"] = "Create";
+			mModifyTable.Rows.Add(folderRow);
+			this.treeView1.SelectedNode.Nodes.Add(newNode);
 			this.treeView1.SelectedNode.ExpandAll();
 			// Editing starts right away on the new node, selected first, and a rename is written
 			// into OldFolder of this Create row.
-			this.treeView1.SelectedNode = tn1;
-			tn1.BeginEdit();
+			this.treeView1.SelectedNode = newNode;
+			newNode.BeginEdit();
 		}
 		void CreateMenuItem_Click(object sender, EventArgs e)
 		{
