@@ -10,7 +10,7 @@ namespace CalviMex
         public FormSoundDialog1()
         {
             InitializeComponent();
-            BitmapRegion br = new BitmapRegion();
+            new BitmapRegion();
             BitmapRegion.CreateControlRegion(this, Properties.Resources.SoundDialog1);
 
             timer.Enabled = false;

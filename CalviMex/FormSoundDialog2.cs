@@ -31,7 +31,7 @@ namespace CalviMex
 			//
 			InitializeComponent();
 
-            BitmapRegion r = new BitmapRegion();
+            new BitmapRegion();
             // Shape the window outline from the same picture that serves as the background image.
             BitmapRegion.CreateControlRegion(this, CalviMex.Properties.Resources.SoundDialog2);
 
