@@ -271,8 +271,8 @@ namespace CalviMex
 				// DaysInMonth of Month-1 in the same year, e.g. in March 2024 this gives 29.
 				lastMaxTime = System.DateTime.Today.Year+"-"+lastMonth+"-"+System.DateTime.DaysInMonth(System.DateTime.Today.Year,System.DateTime.Today.Month-1);//结束时间
 			}
-			string condition1 = "AccessTime>='" + lastMinTime + "' and AccessTime<='" + lastMaxTime + "T23:59:59'";
-			DataTable dTable = SysData.History.GetTable(condition1);//数据
+			string condition = "AccessTime>='" + lastMinTime + "' and AccessTime<='" + lastMaxTime + "T23:59:59'";
+			DataTable dTable = SysData.History.GetTable(condition);//数据
 			AddTreeNode(gnode, dTable);
 			dTable.Dispose();
 			this.Cursor = Cursors.Default;
