@@ -182,8 +182,7 @@ namespace CalviMex
 			//检测是否自启动默认浏览器
 			if(SysSetHelper.Instance.IsCheckDefaultBrowser)
 			{
-				string rs = CalviMex.DefaultBrowser.GetDefaultBrowerName();
-				if(!rs.Contains("CalviMex"))
+				if(!CalviMex.DefaultBrowser.GetDefaultBrowerName().Contains("CalviMex"))
 				{
 					FormDefaultBrowserDialog frmDefaultBrowserDialog = new FormDefaultBrowserDialog();
 					frmDefaultBrowserDialog.ShowDialog(this);
@@ -605,8 +604,7 @@ namespace CalviMex
 				// padding (MainForm_SizeChanged), and the saved position is not centred over.
 				this.WindowState=FormWindowState.Normal;
 				this.StartPosition = FormStartPosition.Manual;
-				string sizeStr = this._helper.FormSize;
-				string[] sizes = sizeStr.Split(new char[]{','});
+				string[] sizes = this._helper.FormSize.Split(new char[]{','});
 				// FormSize is stored as "width,height". If parsing fails, the defaults of 800x600
 				// are kept, and each side is raised to at least 800x600. For example, "1024,500"
 				// gives 1024x600. With fewer than two fields the designer size stays.
@@ -1048,14 +1046,13 @@ namespace CalviMex
 		private void ToolStripReSize(ToolStripPanel tsPanel, int width)
 		{
 			tsPanel.Orientation = System.Windows.Forms.Orientation.Horizontal;
-			int xWidth = width;
 			toolStrip_Collection.AutoSize = true;
 			// The collection strip is limited to half the width only while the most-visited strip
 			// is visible. For example, a width of 786 caps it at 393 px.
-			if(this.toolStrip_Often.Visible == true && toolStrip_Collection.Width > xWidth / 2)
+			if(this.toolStrip_Often.Visible == true && toolStrip_Collection.Width > width / 2)
 			{
 				toolStrip_Collection.AutoSize = false;
-				toolStrip_Collection.Width = xWidth / 2;
+				toolStrip_Collection.Width = width / 2;
 			}
 		}
 
@@ -1224,8 +1221,7 @@ namespace CalviMex
 			ToolStripItem tItem = sender as ToolStripItem;
 			// The tooltip holds a name line and a URL line separated by '\n'. A tooltip with no
 			// second line, or an empty one, opens nothing.
-			string url = tItem.ToolTipText.ToString();
-			string[] txts = url.Split(new char[]{'\n'});
+			string[] txts = tItem.ToolTipText.Split(new char[]{'\n'});
 			if(txts.Length >= 2 && !string.IsNullOrEmpty(txts[1]))
 			{
 				SysShare.AddWebBrowser(txts[1]);
@@ -1237,8 +1233,7 @@ namespace CalviMex
 			ToolStripButton tButton = this.cMenuToolStripItem.Tag as ToolStripButton;
 			if(tButton == null)
 				return;
-			string url = tButton.ToolTipText.ToString();
-			string[] txts = url.Split(new char[]{'\n'});
+			string[] txts = tButton.ToolTipText.Split(new char[]{'\n'});
 			if(txts.Length >= 2 && !string.IsNullOrEmpty(txts[1]))
 			{
 				SysShare.AddWebBrowser(txts[1]);
@@ -1328,8 +1323,7 @@ namespace CalviMex
 					string tempBefore = "";
 					for(int i=0; i<mText.Length;i++)
 					{
-						char c = mText[i];
-						temp += c;
+						temp += mText[i];
 						Size tempSize = graphic.MeasureString(temp, mButton.Font).ToSize();
 						if(tempSize.Width < 65)
 							tempBefore = temp;
@@ -1449,8 +1443,7 @@ namespace CalviMex
 			// until it returns.
 			if(this.InvokeRequired)
 			{
-				dlDialogDelegate ug = new dlDialogDelegate(this.ShowDownloadDialog);				
-				this.Invoke(ug, new object[]{fileName, folderPath, isSucceed, icon});
+				this.Invoke(new dlDialogDelegate(this.ShowDownloadDialog), new object[]{fileName, folderPath, isSucceed, icon});
 			}
 			else
 			{
@@ -1542,8 +1535,7 @@ namespace CalviMex
 				case WM_COPYDATA: 
 				{
 					DorsaVia.COPYDATASTRUCT cds = new DorsaVia.COPYDATASTRUCT();
-					Type mytype = cds.GetType();     
-					cds=(DorsaVia.COPYDATASTRUCT)m.GetLParam(mytype);
+					cds=(DorsaVia.COPYDATASTRUCT)m.GetLParam(cds.GetType());
 					MessageProcessing(cds.handle, cds.data);
 					break; 
 				} 
