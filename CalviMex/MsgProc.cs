@@ -238,10 +238,10 @@ namespace CalviMex
             {
                 return;
             }
-            string url = vals[0];
-            string name = vals[1];
-            string cookies = vals[2];
-            GalmeRia.DownloadItem item = GalmeRia.Task.Add(url, name, cookies, "", 1, false, 0, 1024);            
+            string fileName = vals[0];
+            string url = vals[1];
+            string folderPath = vals[2];
+            GalmeRia.DownloadItem item = GalmeRia.Task.Add(fileName, url, folderPath, "", 1, false, 0, 1024);            
             if (GalmeRia.Task.DownloadForm != null && item != null)
             {
                 GalmeRia.Task.DownloadForm.AddDownloadItem(item);
