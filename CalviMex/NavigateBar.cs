@@ -26,7 +26,7 @@ namespace CalviMex
         {
             if (SysShare.CurrentExe.Url != null)
             {
-                URL.SetUrl = SysShare.CurrentExe.Url.ToString();
+                URL.SetUrl = SysShare.CurrentExe.Url;
             }
 
             try
