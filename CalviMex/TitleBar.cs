@@ -32,11 +32,11 @@ namespace CalviMex
         }
         private void tItem_Click(object sender, EventArgs e)
         {
-            ToolStripMenuItem _t = (ToolStripMenuItem)sender;
+            ToolStripMenuItem _menuItem = (ToolStripMenuItem)sender;
             int _i = 0;
             foreach (PageLabel _p in SysShare.PageLabelList)
             {
-                if (_p.Name == _t.Name)
+                if (_p.Name == _menuItem.Name)
                 {
                     _p.GotFouceState = true;
                     SysShare.CurrentListIndex = _i;
@@ -54,42 +54,42 @@ namespace CalviMex
         #region AddPageLabel:添加标签页
         public void AddPageLabel(int maxno,string webAddress)
         {
-            int _c = 0;
+            int _left = 0;
             //将以前添加的页面失去焦点
             foreach (PageLabel _p in SysShare.PageLabelList)
             {
-                _c = _c + _p.Width + 2;
+                _left = _left + _p.Width + 2;
                 _p.GotFouceState = false;
                 _p.Refresh();
             }
             //添加新增的显示标签页
-            PageLabel _l = new PageLabel();
+            PageLabel _pageLabel = new PageLabel();
             // The number after the first '_' is parsed back out by the close handlers, and
             // "PageLabel_" is how the context menu recognises a tab. Keep this format and keep
             // names unique, because tabs are also matched by Name.
-            _l.Name = "PageLabel_" + maxno;
+            _pageLabel.Name = "PageLabel_" + maxno;
             // Only this exact string is copied as the title. Every other address gets the fixed
             // title.
             if (webAddress == "空白页")
             {
-                _l.DocumentTitle = webAddress;
+                _pageLabel.DocumentTitle = webAddress;
             }
             else
             {
-                _l.DocumentTitle = "新标签页";
+                _pageLabel.DocumentTitle = "新标签页";
             }
-            _l.ContextMenuStrip = ContextMenuStrip1;
-            _l.GotFouceState = true;
-            _l.Show();
-            _l.Location = new Point(_c, 0);
-            _l.delButton.Click += new EventHandler(delButton_Click);
-            _l.MouseClick += new MouseEventHandler(pLabel_MouseClick);
+            _pageLabel.ContextMenuStrip = ContextMenuStrip1;
+            _pageLabel.GotFouceState = true;
+            _pageLabel.Show();
+            _pageLabel.Location = new Point(_left, 0);
+            _pageLabel.delButton.Click += new EventHandler(delButton_Click);
+            _pageLabel.MouseClick += new MouseEventHandler(pLabel_MouseClick);
             //添加导航页面列表
-            SysShare.PageLabelList.Add(_l);
+            SysShare.PageLabelList.Add(_pageLabel);
             //将显示页面标签添加到面板容器中
-            MidPanel.Controls.Add(_l);
+            MidPanel.Controls.Add(_pageLabel);
             // New tabs are placed with a 2 px step here, while MovePageLabel uses 1 px.
-            AddButton.Left = _c + _l.Width + 2;
+            AddButton.Left = _left + _pageLabel.Width + 2;
             MidPanel.Refresh();                     
         }
 
@@ -136,11 +136,11 @@ namespace CalviMex
             // each, which is more than a 596 px panel, so scrolling is turned on.
             int _maxWidth100 = _controlCount * 100 + _controlCount + AddButton.Width + 2;
             int _maxWidth200 = _controlCount * 200 + _controlCount + AddButton.Width + 2;
-            int _pW = 0;
+            int _labelWidth = 0;
             if (_maxWidth100 > MidPanel.Width)
             {
                 SysShare.IsMovePage = true;
-                _pW = 100;
+                _labelWidth = 100;
                 goLeftButton1.Visible = true;
                 goRightButton1.Visible = true;
                 goLeftButton1.Enabled = true;
@@ -165,14 +165,14 @@ namespace CalviMex
                     // Tabs shrink to share the panel. For example, 4 tabs in 596 px get (596 - 25)
                     // / 4 = 142 px each. With no tabs both totals are equal, so this division is
                     // never reached with a zero count.
-                    _pW = (MidPanel.Width - (_controlCount + AddButton.Width + 2)) / _controlCount;
+                    _labelWidth = (MidPanel.Width - (_controlCount + AddButton.Width + 2)) / _controlCount;
                 }
                 else
                 {
-                    _pW = 200;
+                    _labelWidth = 200;
                 }
             }
-            MovePageLabel(_pW);
+            MovePageLabel(_labelWidth);
         }
         #endregion
         #region MovePageLabel
@@ -365,13 +365,13 @@ namespace CalviMex
                     GdownMenu.Items.Clear();
                     foreach (PageLabel _l in SysShare.PageLabelList)
                     {
-                        ToolStripMenuItem _m = new ToolStripMenuItem();
+                        ToolStripMenuItem _menuItem = new ToolStripMenuItem();
                         // The menu item takes the tab's Name so tItem_Click can find the matching
                         // tab. The list is rebuilt each time so it reflects the current tabs.
-                        _m.Name = _l.Name;
-                        _m.Text = _l.Text;
-                        _m.Click +=new EventHandler(tItem_Click);
-                        GdownMenu.Items.Add(_m);
+                        _menuItem.Name = _l.Name;
+                        _menuItem.Text = _l.Text;
+                        _menuItem.Click +=new EventHandler(tItem_Click);
+                        GdownMenu.Items.Add(_menuItem);
                     }
                     // Places the menu so its right edge is at the cursor x and its top is at the
                     // bottom of the button.
@@ -412,18 +412,18 @@ namespace CalviMex
 
         private void cmCopyScreenArea_Click(object sender, EventArgs e)
         {
-            CopyScreen _c = new CopyScreen();
+            CopyScreen _copyScreen = new CopyScreen();
             FormCopyScreen f = new FormCopyScreen();
             // The screen is captured before the form is shown, so the form does not appear in its
             // own background image.
-            f.BackgroundImage = _c.GetScreenFullToImage();
+            f.BackgroundImage = _copyScreen.GetScreenFullToImage();
             f.Show();
         }
 
         private void cmCopyScreenFull_Click(object sender, EventArgs e)
         {
-            CopyScreen _c = new CopyScreen();
-            _c.SaveBitmap(_c.GetScreenFullToBitmap());
+            CopyScreen _copyScreen = new CopyScreen();
+            _copyScreen.SaveBitmap(_copyScreen.GetScreenFullToBitmap());
         }
         #endregion
 
