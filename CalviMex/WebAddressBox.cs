@@ -141,7 +141,7 @@ namespace CalviMex
         void txtAddress_KeyDown(object sender, KeyEventArgs e)
         {
             //判断输入下拉菜单联动
-            if (e.KeyValue == 13) //回车键
+            if (e.KeyCode == Keys.Enter) //回车键
             {
                 // Enter is ignored while SysShare.exeList is empty.
                 if (SysShare.exeList.Count == 0)
@@ -158,18 +158,18 @@ namespace CalviMex
                     return;
 
                 // This stays 0 when no item is visible, and then item 0 is focused.
-                int j = 0;
+                int firstVisible = 0;
                 for (int i = 0; i < WebAddressItem.ItemList.Count; i++)
                 {
                     if (WebAddressItem.ItemList[i].Visible)
                     {
-                        j = i;
+                        firstVisible = i;
                         break;
                     }
                 }
 
-                WebAddressItem.ItemList[j].Focus();
-                WebAddressItem.ItemList[j].IsActive = true;
+                WebAddressItem.ItemList[firstVisible].Focus();
+                WebAddressItem.ItemList[firstVisible].IsActive = true;
                 // Once focus is inside the list, its Deactivate event is attached, so clicking
                 // elsewhere closes it.
                 FormDeactivateEvent(true);
@@ -183,16 +183,16 @@ namespace CalviMex
 
                 // This ends on the last visible item, which is the top match in the filtered
                 // order.
-                int k = 0;
+                int lastVisible = 0;
                 for (int i = 0; i < WebAddressItem.ItemList.Count; i++)
                 {
                     if (WebAddressItem.ItemList[i].Visible)
-                        k = i;
+                        lastVisible = i;
 
                 }
 
-                WebAddressItem.ItemList[k].Focus();
-                WebAddressItem.ItemList[k].IsActive = true;
+                WebAddressItem.ItemList[lastVisible].Focus();
+                WebAddressItem.ItemList[lastVisible].IsActive = true;
                 FormDeactivateEvent(true);
 
                 return;
@@ -267,16 +267,16 @@ namespace CalviMex
             SysData.Site.DeleteItem(caption, address);
             // After a deletion the list is reloaded with the most visited sites, not the typed
             // filter. When nothing is left, the height is left unchanged.
-            int Num = LoadAddressItem();
-            if (Num == 0)
+            int count = LoadAddressItem();
+            if (count == 0)
                 return;
-            if (Num >= 10)
+            if (count >= 10)
             {
                 frmDropDown.Height = 400;
             }
             else
             {
-                frmDropDown.Height = (40 * Num) + 3;
+                frmDropDown.Height = (40 * count) + 3;
             }
 
         }
@@ -285,16 +285,16 @@ namespace CalviMex
         {
             if (!frmDropDown.Visible)
             {
-                int Num = LoadAddressItem();
-                if (Num == 0)
+                int count = LoadAddressItem();
+                if (count == 0)
                     return;
-                if (Num >= 10)
+                if (count >= 10)
                 {
                     frmDropDown.Height = 400;
                 }
                 else
                 {
-                    frmDropDown.Height = (40 * Num) + 3;
+                    frmDropDown.Height = (40 * count) + 3;
                 }
                 Rectangle rect = this.RectangleToScreen(ClientRectangle);
                 frmDropDown.Location = new Point(rect.X, rect.Y + pnlMain.Height);
@@ -302,7 +302,7 @@ namespace CalviMex
                 IsShow = true;
                 frmDropDown.BringToFront();
                 FormDeactivateEvent(true);
-                // Item 0 is the most visited entry. Num > 0 guarantees that it is visible.
+                // Item 0 is the most visited entry. count > 0 guarantees that it is visible.
                 WebAddressItem.ItemList[0].IsActive = true;
                 WebAddressItem.ItemList[0].Focus();
             }
@@ -334,7 +334,7 @@ namespace CalviMex
             // The date is written in the sortable "s" form, 1900-01-01T00:00:00, so it keeps every
             // row that has an access time.
             System.Data.DataTable tb = SysData.Site.GetRows(10, "AccessTime>='" + DateTime.Parse("1900-1-1").ToString("s") + "'", "AccessCount DESC");
-            int num = 0;
+            int count = 0;
             for (int i = 0; i < 10; i++)
             {
                 if (i > tb.Rows.Count - 1)
@@ -350,16 +350,16 @@ namespace CalviMex
                     WebAddressItem.ItemList[i].Address = tb.Rows[i]["Address"].ToString();
                     WebAddressItem.ItemList[i].Image = WebSiteLogo.GetWebSiteImage(tb.Rows[i]["Address"].ToString());
                     WebAddressItem.ItemList[i].Visible = true;
-                    num++; 
+                    count++; 
                 }
             }
             tb.Dispose();
-            return num;
+            return count;
         }
 
-        public void FormDeactivateEvent(bool b)
+        public void FormDeactivateEvent(bool attach)
         {
-            if (b)
+            if (attach)
             {
                 // The LoadEvent flag keeps the handler attached at most once. Removing it through
                 // a new delegate works because delegates compare by target and method.
