@@ -202,27 +202,26 @@ namespace CalviMex
         {
             Graphics ig = CreateGraphics();
 
-            SizeF sf = ig.MeasureString(_str, _label.Font);
-            Size size = sf.ToSize();
+            Size size = ig.MeasureString(_str, _label.Font).ToSize();
 
             // Text wider than Width - 100 is rebuilt one character at a time, and the longest
             // prefix narrower than Width - 70 gets "...". Example: at Width 373, truncation starts
             // above 273 px and kept prefixes stay under 303 px.
             if (size.Width > Width - 100)
             {
-                string tmp1 = "";
-                string tmp2 = "";
+                string prefix = "";
+                string fittingPrefix = "";
                 foreach (char c in _str)
                 {
-                    tmp1 += c;
-                    Size tmsize = ig.MeasureString(tmp1, _label.Font).ToSize();
+                    prefix += c;
+                    Size tmsize = ig.MeasureString(prefix, _label.Font).ToSize();
                     if (tmsize.Width < this.Width - 70)
                     {
-                        tmp2 = tmp1;
+                        fittingPrefix = prefix;
                     }
                     else
                     {
-                        _label.Text = tmp2 + "...";
+                        _label.Text = fittingPrefix + "...";
                         return;
                     }
                 }
