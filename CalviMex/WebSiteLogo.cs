@@ -116,14 +116,14 @@ namespace CalviMex
                 try
                 {
                     // The image is released once the icon is made, or when the cast fails.
-                    using (Image mm = Image.FromFile(filename))
+                    using (Image image = Image.FromFile(filename))
                     {
                         // This cast throws for non-bitmap images; the catch below then returns the
                         // default icon.
-                        Bitmap bb = (Bitmap)mm;  
+                        Bitmap bitmap = (Bitmap)image;  
                         // Icon.FromHandle does not take ownership of the native handle that
                         // GetHicon creates, so the icon is a copy and the handle is destroyed.
-                        IntPtr hIcon = bb.GetHicon();
+                        IntPtr hIcon = bitmap.GetHicon();
                         Icon ic = (Icon)System.Drawing.Icon.FromHandle(hIcon).Clone();  
                         DestroyIcon(hIcon);
                         retuImage = ic;
