@@ -535,37 +535,37 @@ namespace zenrilia
                 case MsgType.Cut:
                 case MsgType.Message_Cut:
                     SHDocVw.WebBrowser cutBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
-                    object o1 = null; object o2 = null;
-                    cutBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_CUT, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref o1, ref o2);
+                    object cutIn = null; object cutOut = null;
+                    cutBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_CUT, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref cutIn, ref cutOut);
                     break;
                 case MsgType.Copy:
                 case MsgType.Message_Copy:
                     SHDocVw.WebBrowser copyBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
-                    object c1 = null; object c2 = null;
-                    copyBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_COPY, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref c1, ref c2);
+                    object copyIn = null; object copyOut = null;
+                    copyBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_COPY, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref copyIn, ref copyOut);
                     break;
                 case MsgType.Paste:
                 case MsgType.Message_Paste:
                     SHDocVw.WebBrowser pasteBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
-                    object e1 = null; object e2 = null;
-                    pasteBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_PASTE, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref e1, ref e2);
+                    object pasteIn = null; object pasteOut = null;
+                    pasteBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_PASTE, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_PROMPTUSER, ref pasteIn, ref pasteOut);
                     break;
                 case MsgType.SelectAll:
                 case MsgType.Message_SelectAll:
                     this._gbrowser.Document.Body.Focus();
                     this._gbrowser.Document.ExecCommand("SelectAll", false, null);
                     SHDocVw.WebBrowser selectAllBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
-                    object f1 = System.Reflection.Missing.Value;
-                    object f2 = System.Reflection.Missing.Value;
-                    selectAllBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_SELECTALL, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref f1, ref f2);
+                    object selectAllIn = System.Reflection.Missing.Value;
+                    object selectAllOut = System.Reflection.Missing.Value;
+                    selectAllBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_SELECTALL, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref selectAllIn, ref selectAllOut);
 
                     break;
                 case MsgType.Find:
                 case MsgType.Message_Find:
                     SHDocVw.WebBrowser findBrowser = _gbrowser.ActiveXInstance as SHDocVw.WebBrowser;
-                    object g1 = null;
-                    object g2 = null;
-                    findBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_FIND, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref g1, ref g2);
+                    object findIn = null;
+                    object findOut = null;
+                    findBrowser.ExecWB(SHDocVw.OLECMDID.OLECMDID_FIND, SHDocVw.OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref findIn, ref findOut);
 
                     break;
                 case MsgType.ShowCode:
