@@ -141,14 +141,14 @@ namespace zenrilia
             GWebBrowser bro = sender as GWebBrowser;
             // "Internet Explorer" is removed from the title. When nothing is left, the URL is sent
             // as the title instead.
-            string str = bro.DocumentTitle.Replace("Internet Explorer", "").Trim();
-            if (string.IsNullOrEmpty(str))
+            string title = bro.DocumentTitle.Replace("Internet Explorer", "").Trim();
+            if (string.IsNullOrEmpty(title))
             {
                 SendMsg(bro.Url.ToString(), MsgType.Message_TitleChanged);
             }
             else
             {
-                SendMsg(str, MsgType.Message_TitleChanged);
+                SendMsg(title, MsgType.Message_TitleChanged);
             }
         }
 
@@ -274,14 +274,14 @@ namespace zenrilia
                 return;
             }
 
-            string str = bro.DocumentTitle.Replace("Internet Explorer", "").Trim();
-            if (string.IsNullOrEmpty(str))
+            string title = bro.DocumentTitle.Replace("Internet Explorer", "").Trim();
+            if (string.IsNullOrEmpty(title))
             {
                 SendMsg(bro.Url.ToString(), MsgType.Message_TitleChanged);
             }
             else
             {
-                SendMsg(str, MsgType.Message_TitleChanged);
+                SendMsg(title, MsgType.Message_TitleChanged);
             }
 
             SendMsg(bro.Url.ToString(), MsgType.Message_Navigated);
