@@ -415,8 +415,7 @@ namespace zenrilia
                 // go to the base handler.
                 case WM_COPYDATA:
                     COPYDATASTRUCT mystr = new COPYDATASTRUCT();
-                    Type mytype = mystr.GetType();
-                    mystr = (COPYDATASTRUCT)m.GetLParam(mytype);
+                    mystr = (COPYDATASTRUCT)m.GetLParam(mystr.GetType());
                     MessageProcessing(mystr.data);
                     break;
                 default:
@@ -449,9 +448,8 @@ namespace zenrilia
 
             if (Id != _subid) return;
 
-            string mtp = msgs[1];
             // The type name is matched ignoring case. An unknown name makes Enum.Parse throw.
-            MsgType msgt = (MsgType)Enum.Parse(typeof(MsgType), mtp, true);
+            MsgType msgt = (MsgType)Enum.Parse(typeof(MsgType), msgs[1], true);
             // DoCommand and NavigateCmd carry their verb, Refresh or Stop, in the payload.
             if (msgt == MsgType.DoCommand || msgt == MsgType.NavigateCmd) msgt = msgs[2] == "Stop" ? MsgType.Message_Stop : MsgType.Message_Refresh;
 
