@@ -605,19 +605,19 @@ namespace GalmeRia
         //浏览下载页面
         private void tsMenuItemBrowserPage_Click(object sender, EventArgs e)
         {
-            string str = this.DownloadUrl.Substring(0, this.DownloadUrl.LastIndexOf('/'));//文件夹路径
-            if (str.Contains("http://"))
+            string urlFolder = this.DownloadUrl.Substring(0, this.DownloadUrl.LastIndexOf('/'));//文件夹路径
+            if (urlFolder.Contains("http://"))
             {
-                str = str.Replace("http://", "");
+                urlFolder = urlFolder.Replace("http://", "");
             }
-            string[] strTemp = str.Split('/');
-            string valTemp = "";
-            for (int Temp = strTemp.Length; Temp >= 1; Temp--)
+            string[] urlParts = urlFolder.Split('/');
+            string pageUrl = "";
+            for (int partCount = urlParts.Length; partCount >= 1; partCount--)
             {
-                valTemp = "";
-                for (int i = 0; i < Temp; i++)
+                pageUrl = "";
+                for (int i = 0; i < partCount; i++)
                 {
-                    valTemp += (i == 0 ? "http://" : "/") + strTemp[i];
+                    pageUrl += (i == 0 ? "http://" : "/") + urlParts[i];
                 }
                 //判断文件夹是否存在:是否请求成功(有效网址)
                 HttpWebRequest objRequest = null;
@@ -626,7 +626,7 @@ namespace GalmeRia
 
                 try
                 {
-                    objRequest = (HttpWebRequest)HttpWebRequest.Create(valTemp);
+                    objRequest = (HttpWebRequest)HttpWebRequest.Create(pageUrl);
                     objResponse = (HttpWebResponse)objRequest.GetResponse();
                     contentType = objResponse.ContentType;
                     objResponse.Close();
@@ -640,11 +640,11 @@ namespace GalmeRia
                     break;
                 }
             }
-            if (string.IsNullOrEmpty(valTemp))
+            if (string.IsNullOrEmpty(pageUrl))
             {
-                valTemp = "http://" + strTemp[0];
+                pageUrl = "http://" + urlParts[0];
             }
-            Task.MainForm.ShowDownloadPage(valTemp);
+            Task.MainForm.ShowDownloadPage(pageUrl);
         }
         
         //复制下载地址
