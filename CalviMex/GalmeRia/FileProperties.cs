@@ -25,17 +25,17 @@ namespace GalmeRia
         /// <param name="Filename"></param>
         public static void Show(string Filename)
         {
-            SHELLEXECUTEINFO _info = new SHELLEXECUTEINFO();
+            SHELLEXECUTEINFO info = new SHELLEXECUTEINFO();
             // The API checks cbSize against the structure it expects, so this must be set before
             // the call or the call fails.
-            _info.cbSize = Marshal.SizeOf(_info);
-            _info.lpVerb = "properties";
-            _info.lpFile = Filename;
-            _info.nShow = SW_SHOW;
-            _info.fMask = SEE_MASK_INVOKEIDLIST;
+            info.cbSize = Marshal.SizeOf(info);
+            info.lpVerb = "properties";
+            info.lpFile = Filename;
+            info.nShow = SW_SHOW;
+            info.fMask = SEE_MASK_INVOKEIDLIST;
             // The returned bool is ignored, so a missing file or a failed call shows nothing to
             // the user.
-            ShellExecuteEx(ref _info);
+            ShellExecuteEx(ref info);
         }
 
         #endregion
