@@ -127,8 +127,7 @@ namespace GalmeRia
             // caller until it finishes.
             if (this.InvokeRequired)
             {
-                StateChangeDelegate mydel = new StateChangeDelegate(StateChange);
-                this.Invoke(mydel, new object[] { state });
+                this.Invoke(new StateChangeDelegate(StateChange), new object[] { state });
             }
             else
             {
