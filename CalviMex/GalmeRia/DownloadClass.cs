@@ -270,17 +270,17 @@ namespace GalmeRia
                             // Builds the remaining time as hours, minutes and seconds. For
                             // example, 3725 seconds gives "1小时2分钟5秒".
                             sysfz = (SY % 60) + "秒";
-                            int t = SY / 60;
-                            if (t > 0)
+                            int minutes = SY / 60;
+                            if (minutes > 0)
                             {
-                                int s=t/60;
-                                if (s > 0)
+                                int hours=minutes/60;
+                                if (hours > 0)
                                 {
-                                    sysfz = s + "小时" + (t % 60 > 0 ? (t % 60) + "分钟" : "") +sysfz ;
+                                    sysfz = hours + "小时" + (minutes % 60 > 0 ? (minutes % 60) + "分钟" : "") +sysfz ;
                                 }
                                 else
                                 {
-                                    sysfz = t+"分钟" + sysfz;
+                                    sysfz = minutes+"分钟" + sysfz;
                                 }
 
                             }
